@@ -211,13 +211,12 @@ namespace Ping
             // type leaves des_ip all zero.
             int des_second_index = path_dev[path_len - 1].device;
             pcc dess_pc;
-            int z;
             router des_router;
             int w;
             if (net_structt[des_second_index].d.device_ty == 1)
             {
                 dess_pc = (pcc)net_structt[des_second_index].d;
-                for (z = 0; z < 4; z++)
+                for (int z = 0; z < 4; z++)
                 {
                     pkg.des_ip[z] = dess_pc.inf.ip[z];
                 }

@@ -96,7 +96,7 @@ namespace Network_Experiment_Simulator_1
 
                 // Device type codes used throughout the model: 1 for PC, 2 for router, 3 for
                 // switch. The second pass and the port mapping compare against these numbers.
-                if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.PcDevice)
+                if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.PC)
                 {
 
                     Ping.pcc device = new Ping.pcc();
@@ -152,7 +152,7 @@ namespace Network_Experiment_Simulator_1
                     this.net.net_len++;
 
                 }
-                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.SwitchDevice)
+                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.EXCH)
                 {
                     // Tail of this switch's edge list. Ports are appended in order e01 to e08. The
                     // second pass walks the same ports in the same order, so its ptr.next steps
@@ -444,7 +444,7 @@ namespace Network_Experiment_Simulator_1
                     this.net.net_len++;
 
                 }
-                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.RouterDevice)//router
+                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.ROU)//router
                 {
                     // Tail of the router's edge list, appended in the order E0, E1, S0, S1. That
                     // is the order the second pass reads the attachments in.
@@ -640,7 +640,7 @@ namespace Network_Experiment_Simulator_1
                 // net_structt[i] for Shapes[i], so it depends on every shape having produced a
                 // node in the first pass. It only fills records that already exist, one per
                 // attached port.
-                if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.PcDevice)
+                if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.PC)
                 {
 
                     // A null adj means the first pass saw no attachment, so there is nothing to
@@ -674,7 +674,7 @@ namespace Network_Experiment_Simulator_1
 
 
                 }
-                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.RouterDevice)
+                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.ROU)
                 {
 
                     // Same resolution for routers. The far port is mapped by the far device's
@@ -915,7 +915,7 @@ namespace Network_Experiment_Simulator_1
 
 
                 }
-                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.SwitchDevice)
+                else if (this.graphControl2.Shapes[i].type == NetronLight.ShapeBase.what.EXCH)
                 {
 
                     // Same resolution for switches, with one added case: a PC on the far end

@@ -1,0 +1,81 @@
+using System.IO;
+using System.Windows.Forms;
+using NetronLight;
+using Network_Experiment_Simulator_1;
+using Xunit;
+using static Drawing;
+
+public class PingFormTests
+{
+    GraphControl g = new GraphControl();
+    Computer pc1, pc2;
+
+    static void SetPc(ShapeBase pc, string ip, string gate)
+    {
+        string[] a = ip.Split('.'), b = gate.Split('.');
+        pc.ipaddress1 = a[0]; pc.ipaddress2 = a[1]; pc.ipaddress3 = a[2]; pc.ipaddress4 = a[3];
+        pc.gateway1 = b[0]; pc.gateway2 = b[1]; pc.gateway3 = b[2]; pc.gateway4 = b[3];
+        pc.submask1 = pc.submask2 = pc.submask3 = "255";
+        pc.submask4 = "0";
+    }
+
+    /// <summary>
+    /// PC – switch – router – switch – PC, with the router's E0 and E1 in the two PCs' networks.
+    /// </summary>
+    public PingFormTests()
+    {
+        pc1 = new Computer(g);
+        Exchange sw1 = new Exchange(g);
+        Router r = new Router(g);
+        Exchange sw2 = new Exchange(g);
+        pc2 = new Computer(g);
+        foreach (ShapeBase s in new ShapeBase[] { pc1, sw1, r, sw2, pc2 })
+            g.AddShape(s);
+        Wire(g, pc1, "PC", sw1, "E0/1");
+        Wire(g, sw1, "E0/2", r, "E0");
+        Wire(g, r, "E1", sw2, "E0/1");
+        Wire(g, sw2, "E0/2", pc2, "PC");
+        SetPc(pc1, "10.0.1.2", "10.0.1.1");
+        SetPc(pc2, "10.0.2.2", "10.0.2.1");
+        r.e0ip1 = r.e1ip1 = "10"; r.e0ip2 = r.e1ip2 = "0"; r.e0ip3 = "1"; r.e1ip3 = "2"; r.e0ip4 = r.e1ip4 = "1";
+        r.e0sub1 = r.e0sub2 = r.e0sub3 = r.e1sub1 = r.e1sub2 = r.e1sub3 = "255";
+        r.e0sub4 = r.e1sub4 = "0";
+    }
+
+    string PingFromPc1(GraphControl graph)
+    {
+        using (Ping_Form form = new Ping_Form(graph, pc1.Text, 1))
+        {
+            form.Show();
+            Find(form, "tbx_des").Text = pc2.Text;
+            ((Button)Find(form, "button1")).PerformClick();
+            return Find(form, "result").Text;
+        }
+    }
+
+    [Fact]
+    public void PingAnswersWhetherTheRouterJoinsTheTwoPcs()
+    {
+        Assert.Equal("能够通信", PingFromPc1(g));
+        SetPc(pc2, "10.0.3.2", "10.0.3.1");
+        Assert.Equal("不能够通信", PingFromPc1(g));
+    }
+
+    [Fact]
+    public void SavedDrawingOpensWithItsDevicesAddressesAndCables()
+    {
+        string file = Path.GetTempFileName();
+        Form1.Save(g, file);
+        GraphControl opened = new GraphControl();
+        Form1.Open(opened, file);
+        File.Delete(file);
+
+        Assert.Equal(5, opened.Shapes.Count);
+        Assert.Equal(4, opened.Connections.Count);
+        Assert.Equal(pc1.Text, opened.Shapes[0].Text);
+        Assert.Equal("1", opened.Shapes[2].e0ip3);
+        Assert.Equal(opened.Shapes[1].Text, opened.Shapes[0].GetAttachNamePC());
+        Assert.Equal("E0", opened.Shapes[1].GetAttachConnectorNamee02());
+        Assert.Equal("能够通信", PingFromPc1(opened));
+    }
+}

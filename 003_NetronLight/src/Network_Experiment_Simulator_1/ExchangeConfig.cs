@@ -18,6 +18,7 @@ namespace Network_Experiment_Simulator_1
         private int vlannum;
         private int current = 1;
         private List<Control> vlanEdits;
+        private List<Control> trunkEdits;
         private ComboBox cbx_vlan;
 
         public ExchangeConfig(ShapeBase shape) : base(shape, "交换机设置")
@@ -49,9 +50,10 @@ namespace Network_Experiment_Simulator_1
             AddChecks("所属端口：", ports, new string[] { "e01", "e02", "e03", "e04", "e05", "e06", "e07", "e08" });
             vlanEdits = new List<Control>(edits);
             AddChecks("Trunk端口：", ports, new string[] { "trunk1", "trunk2", "trunk3", "trunk4", "trunk5", "trunk6", "trunk7", "trunk8" });
+            trunkEdits = edits.GetRange(vlanEdits.Count, edits.Count - vlanEdits.Count);
             AddButtons();
 
-            LoadFields(shape, edits.GetRange(vlanEdits.Count, edits.Count - vlanEdits.Count));
+            LoadFields(shape, trunkEdits);
             LoadFields(vlans[current], vlanEdits);
             cbx_vlan.SelectedIndex = current - 1;
             cbx_vlan.SelectedIndexChanged += new EventHandler(this.cbx_vlan_SelectedIndexChanged);
@@ -89,7 +91,7 @@ namespace Network_Experiment_Simulator_1
         protected override void Save()
         {
             StoreVlan();
-            StoreFields(shape, edits.GetRange(vlanEdits.Count, edits.Count - vlanEdits.Count));
+            StoreFields(shape, trunkEdits);
             shape.vlans = vlans;
             shape.vlannum = vlannum;
         }

@@ -7,7 +7,7 @@ using static Drawing;
 
 public class PingFormTests
 {
-    GraphControl g = new GraphControl();
+    GraphControl g;
     Computer pc1, pc2;
 
     static void SetPc(ShapeBase pc, string ip, string gate)
@@ -19,27 +19,43 @@ public class PingFormTests
         pc.submask4 = "0";
     }
 
-    /// <summary>
-    /// PC – switch – router – switch – PC, with the router's E0 and E1 in the two PCs' networks.
-    /// </summary>
     public PingFormTests()
     {
-        pc1 = new Computer(g);
-        Exchange sw1 = new Exchange(g);
-        Router r = new Router(g);
-        Exchange sw2 = new Exchange(g);
-        pc2 = new Computer(g);
-        foreach (ShapeBase s in new ShapeBase[] { pc1, sw1, r, sw2, pc2 })
-            g.AddShape(s);
-        Wire(g, pc1, "PC", sw1, "E0/1");
-        Wire(g, sw1, "E0/2", r, "E0");
-        Wire(g, r, "E1", sw2, "E0/1");
-        Wire(g, sw2, "E0/2", pc2, "PC");
+        g = Draw(true);
+    }
+
+    /// <summary>
+    /// PC – switch – router – switch – PC, or with no switches PC – router – PC, with the
+    /// router's E0 and E1 in the two PCs' networks.
+    /// </summary>
+    GraphControl Draw(bool switches)
+    {
+        GraphControl graph = new GraphControl();
+        pc1 = new Computer(graph);
+        Exchange sw1 = new Exchange(graph);
+        Router r = new Router(graph);
+        Exchange sw2 = new Exchange(graph);
+        pc2 = new Computer(graph);
+        foreach (ShapeBase s in switches ? new ShapeBase[] { pc1, sw1, r, sw2, pc2 } : new ShapeBase[] { pc1, r, pc2 })
+            graph.AddShape(s);
+        if (switches)
+        {
+            Wire(graph, pc1, "PC", sw1, "E0/1");
+            Wire(graph, sw1, "E0/2", r, "E0");
+            Wire(graph, r, "E1", sw2, "E0/1");
+            Wire(graph, sw2, "E0/2", pc2, "PC");
+        }
+        else
+        {
+            Wire(graph, pc1, "PC", r, "E0");
+            Wire(graph, r, "E1", pc2, "PC");
+        }
         SetPc(pc1, "10.0.1.2", "10.0.1.1");
         SetPc(pc2, "10.0.2.2", "10.0.2.1");
         r.e0ip1 = r.e1ip1 = "10"; r.e0ip2 = r.e1ip2 = "0"; r.e0ip3 = "1"; r.e1ip3 = "2"; r.e0ip4 = r.e1ip4 = "1";
         r.e0sub1 = r.e0sub2 = r.e0sub3 = r.e1sub1 = r.e1sub2 = r.e1sub3 = "255";
         r.e0sub4 = r.e1sub4 = "0";
+        return graph;
     }
 
     string PingFromPc1(GraphControl graph)
@@ -59,6 +75,7 @@ public class PingFormTests
         Assert.Equal("能够通信", PingFromPc1(g));
         SetPc(pc2, "10.0.3.2", "10.0.3.1");
         Assert.Equal("不能够通信", PingFromPc1(g));
+        Assert.Equal("能够通信", PingFromPc1(Draw(false)));
     }
 
     [Fact]

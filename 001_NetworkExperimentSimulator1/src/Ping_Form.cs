@@ -660,11 +660,17 @@ namespace Network_Experiment_Simulator_1
                         }
 
                         string con_name = this.graphControl2.Shapes[i].GetAttachConnectorNamePC();
-                        // The far port number is taken from the connector name. Everything after
-                        // its first three characters is a 1-based number and is shifted to
-                        // 0-based. For example, a 1-based suffix of 5 gives p2 = 4. A name of
-                        // three characters or fewer, or a non-numeric suffix, throws.
-                        int con = Convert.ToInt32(con_name.Substring(3)) - 1;
+                        // The far port number is taken from the connector name: a PC's only port
+                        // is 0, a router's E0, E1, S0, S1 are 0 to 3, and a switch's E0/n is n - 1.
+                        int con = 0;
+                        if (this.net.net_structt[dest].d.device_ty == 2)
+                        {
+                            con = Array.IndexOf(new string[] { "E0", "E1", "S0", "S1" }, con_name);
+                        }
+                        else if (this.net.net_structt[dest].d.device_ty == 3)
+                        {
+                            con = Convert.ToInt32(con_name.Substring(3)) - 1;
+                        }
 
 
                         this.net.net_structt[i].adj.dest = dest;
@@ -678,8 +684,8 @@ namespace Network_Experiment_Simulator_1
                 {
 
                     // Same resolution for routers. The far port is mapped by the far device's
-                    // type: a router connector name becomes 0 to 3, and a switch connector name
-                    // becomes its numeric suffix minus 1.
+                    // type: a PC gives 0, a router connector name becomes 0 to 3, and a switch
+                    // connector name becomes its numeric suffix minus 1.
                     if (this.net.net_structt[i].adj != null)
                     {
                         Ping.edgee ptr = null;
@@ -698,11 +704,14 @@ namespace Network_Experiment_Simulator_1
 
 
                             string con_name = this.graphControl2.Shapes[i].GetAttachConnectorNamee0();
-                            // Stays -1 when the far device is neither a router nor a switch, or
-                            // when a router connector name is not one of E0, E1, S0, S1. That -1
-                            // is stored as p2.
+                            // Stays -1 when a router connector name is not one of E0, E1, S0,
+                            // S1. That -1 is stored as p2.
                             int con = -1;
 
+                            if (this.net.net_structt[dest].d.device_ty == 1)
+                            {
+                                con = 0;
+                            }
                             if (this.net.net_structt[dest].d.device_ty == 2)
                             {
 
@@ -757,6 +766,10 @@ namespace Network_Experiment_Simulator_1
                             int con = -1;
 
 
+                            if (this.net.net_structt[dest].d.device_ty == 1)
+                            {
+                                con = 0;
+                            }
                             if (this.net.net_structt[dest].d.device_ty == 2)
                             {
 
@@ -817,6 +830,10 @@ namespace Network_Experiment_Simulator_1
                             string con_name = this.graphControl2.Shapes[i].GetAttachConnectorNames0();
                             int con = -1;
 
+                            if (this.net.net_structt[dest].d.device_ty == 1)
+                            {
+                                con = 0;
+                            }
                             if (this.net.net_structt[dest].d.device_ty == 2)
                             {
 
@@ -871,6 +888,10 @@ namespace Network_Experiment_Simulator_1
                             int con = -1;
 
 
+                            if (this.net.net_structt[dest].d.device_ty == 1)
+                            {
+                                con = 0;
+                            }
                             if (this.net.net_structt[dest].d.device_ty == 2)
                             {
 

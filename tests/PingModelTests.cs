@@ -64,6 +64,7 @@ public class PingModelTests
 
         Assert.True(net.path(a, 0, b, 0));
         Assert.False(net.path(a, 0, c, 0));
+        Assert.False(net.path(a, 0, s, 0));
     }
 
     [Fact]
@@ -77,6 +78,21 @@ public class PingModelTests
 
         Assert.True(net.path(a, 0, b, 0));
         Assert.True(net.path(a, 0, r, 1));
+    }
+
+    [Fact]
+    public void SearchStopsAtThePathFoundFirstThoughAnotherRouteIsLeft()
+    {
+        int a = Pc("10.0.0.1", "255.255.255.0", "10.0.0.254");
+        int s1 = Switch(true);
+        int s2 = Switch(true);
+        int r = Router("10.0.0.254", "10.0.0.253");
+        Link(a, 0, s1, 0);
+        Link(s1, 2, r, 1);
+        Link(s1, 1, s2, 1);
+        Link(s2, 2, r, 0);
+
+        Assert.True(net.path(a, 0, r, 0));
     }
 
     [Theory]

@@ -208,7 +208,7 @@ namespace Ping
 
             // The destination address is taken from the last device on the path: a PC (type 1)
             // supplies its single interface, a router (type 2) supplies interface p2. Any other
-            // type leaves des_ip all zero.
+            // type has no address to reach, so the path is refused.
             int des_second_index = path_dev[path_len - 1].device;
             pcc dess_pc;
             router des_router;
@@ -229,6 +229,8 @@ namespace Ping
                     pkg.des_ip[w] = des_router.inf[p2].ip[w];
                 }
             }
+            else
+                return false;
 
 
             Vlann v1;
@@ -449,8 +451,8 @@ namespace Ping
                     case 3:
                         {
                             int vlan_index = 0;
-                            // Reading path_dev[i + 1] assumes a switch is never the last device on
-                            // the path.
+                            // Reading path_dev[i + 1] relies on a switch never being the last
+                            // device on the path, which the destination check above ensures.
                             int next = path_dev[i + 1].device;
                             Switchh s_f = ((Switchh)net_structt[index].d);
                             int in_p = path_dev[i].in_port;
@@ -590,9 +592,9 @@ namespace Ping
         private void dfs( int des, int p2, int p1, int i, path_device[] path_dev, ref int path_len, bool[] visited)
         {
 
-            // Marks the node before walking its edges so the recursion never revisits it; nodes
-            // are never unmarked, so once a branch is explored it stays closed for the rest of
-            // this search.
+            // Marks the node before walking its edges so the recursion never revisits it on the
+            // current path; a node is unmarked when its entry is removed, so another route may
+            // still pass through it.
             visited[i] = true;
             edgee t1 = net_structt[i].adj;
 
@@ -628,6 +630,10 @@ namespace Ping
                         }
                     }
                     dfs(des, p2, p1, n, path_dev, ref path_len, visited);
+                    // A failed branch leaves this node's entry last; a path accepted further on
+                    // ends past it and is kept as found.
+                    if (path_dev[path_len - 1].device != i)
+                        break;
                 }
                 t1 = t1.next;
             }
@@ -638,6 +644,7 @@ namespace Ping
             if (t1 == null)
             {
                 path_len--;
+                visited[i] = false;
             }
 
         }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using NetronLight;
 using Network_Experiment_Simulator_1;
@@ -76,6 +77,33 @@ public class PingFormTests
         SetPc(pc2, "10.0.3.2", "10.0.3.1");
         Assert.Equal("不能够通信", PingFromPc1(g));
         Assert.Equal("能够通信", PingFromPc1(Draw(false)));
+    }
+
+    [Fact]
+    public void PingTakesOnlyARouterPortFromZeroToThree()
+    {
+        using (Ping_Form form = new Ping_Form(g, pc1.Text, 1))
+        {
+            form.Show();
+            Find(form, "tbx_des").Text = g.Shapes[2].Text;
+            ((RadioButton)Find(form, "rbt_des_Router")).Checked = true;
+            Find(form, "tbx_des_port").Text = "4";
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box != null)
+                        box.Close();
+                };
+                timer.Start();
+                ((Button)Find(form, "button1")).PerformClick();
+            }
+            Assert.Equal("", Find(form, "result").Text);
+            Find(form, "tbx_des_port").Text = "1";
+            ((Button)Find(form, "button1")).PerformClick();
+            Assert.Equal("能够通信", Find(form, "result").Text);
+        }
     }
 
     [Fact]

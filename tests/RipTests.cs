@@ -45,6 +45,25 @@ public class RipTests
         Assert.Contains("10.0.2.0", text);
     }
 
+    [Fact]
+    public void RoundWithAChangeReportsItThoughALaterLinkDisagrees()
+    {
+        Router other = NewRouter("10.0.99.1", "0.0.0.0");
+        Router r1 = NewRouter("10.0.1.1", "10.0.12.1");
+        Router r2 = NewRouter("10.0.12.2", "10.0.23.1");
+        Router r3 = NewRouter("10.0.23.2", "10.0.3.1");
+        r3.s0ip1 = "10"; r3.s0ip2 = "0"; r3.s0ip3 = "34"; r3.s0ip4 = "1";
+        r3.s0sub1 = r3.s0sub2 = r3.s0sub3 = "255"; r3.s0sub4 = "0";
+        Wire(g, r1, "E1", r2, "E0");
+        Wire(g, r2, "E1", r3, "E0");
+        Wire(g, r3, "S0", other, "E0");
+
+        RIP.Rip_all(g);
+
+        Assert.Equal(3, Route(r1, "10.0.3.0").hop);
+        Assert.Equal(3, Route(r3, "10.0.1.0").hop);
+    }
+
     static void Add(ShapeBase s, string net, string next, string door, int hop)
     {
         string[] n = net.Split('.'), x = next.Split('.');
@@ -91,6 +110,8 @@ public class RipTests
         Assert.Equal(new[] { "10.0.1.0", "10.0.4.0", "10.0.5.0" },
             r.statitems.Skip(1).Take(3).Select(e => string.Join(".", e.net1, e.net2, e.net3, e.net4)));
         Assert.Equal(1, Route(r, "10.0.5.0").hop);
+        Assert.False(RIP.alter_item(g, 0, "10", "0", "5", "1", "10", "0", "", "1", "255", "255", "255", "0"));
+        Assert.Equal(3, r.statnum);
 
         // delete_item_SR takes a direct entry by network, delete_Item a learned one by next hop.
         Assert.True(RIP.delete_item_SR(g, 0, "10", "0", "5", "0"));
@@ -120,5 +141,15 @@ public class RipTests
         Assert.True(RIP.add_item(g, 1));
         Assert.Equal(1, sw.statnum);
         Assert.Equal("", Route(sw, "10.0.9.0").door);
+
+        // Clearing S1, the only interface set, removes its entry and reports the change.
+        Router serial = NewRouter("0.0.0.0", "0.0.0.0");
+        serial.s1ip1 = "10"; serial.s1ip2 = "0"; serial.s1ip3 = "14"; serial.s1ip4 = "1";
+        serial.s1sub1 = serial.s1sub2 = serial.s1sub3 = "255"; serial.s1sub4 = "0";
+        Assert.True(RIP.adjust_routerTable_directNet(g, 2));
+        Assert.Equal("S1", Route(serial, "10.0.14.0").door);
+        serial.s1ip1 = serial.s1ip2 = serial.s1ip3 = serial.s1ip4 = "0";
+        Assert.True(RIP.adjust_routerTable_directNet(g, 2));
+        Assert.Equal(0, serial.statnum);
     }
 }

@@ -1501,10 +1501,15 @@ namespace Network_Experiment_Simulator_1
             int start_pos = findPosByName(name_start);
             int des_pos = findPosByName(name_des);
 
-            // The KeyPress handlers filter typed keys only. Convert.ToInt32 throws FormatException
-            // on other text, and OverflowException on digit strings beyond the Int32 range.
-            int start_port = Convert.ToInt32(this.tbx_source_port.Text.Trim());
-            int des_port = Convert.ToInt32(this.tbx_des_port.Text.Trim());
+            // The KeyPress handlers filter typed keys only, so pasted text is checked here too: a
+            // port is one of the numbers 0 to 3.
+            int start_port, des_port;
+            if (!int.TryParse(this.tbx_source_port.Text.Trim(), out start_port) || !int.TryParse(this.tbx_des_port.Text.Trim(), out des_port)
+                || start_port < 0 || start_port > 3 || des_port < 0 || des_port > 3)
+            {
+                MessageBox.Show("端口号只能是0,1,2,3");
+                return;
+            }
             //下面调用执行函数
             if (this.net.path(start_pos, start_port, des_pos, des_port))
             {

@@ -32,10 +32,12 @@ namespace NetronLight
 			TextureBrush tb = new TextureBrush(ima);
  			tb.TranslateTransform(rectangle.X, rectangle.Y);
      		g.FillRectangle(tb, rectangle);
+     		tb.Dispose();
 			
 			if (hovered || isSelected)
 			{
-				g.DrawRectangle(new Pen(Color.Black, 2), rectangle);
+				using (Pen pen = new Pen(Color.Black, 2))
+					g.DrawRectangle(pen, rectangle);
 			}
 			else
 			{

@@ -187,12 +187,14 @@ using Network_Experiment_Simulator_1;
             TextureBrush br = new TextureBrush(ima);
             br.TranslateTransform(rectangle.X, rectangle.Y);
             g.FillRectangle(br, rectangle);
+            br.Dispose();
 
 			// A hovered or selected switch gets a 2 pixel red border. Otherwise the shared black
 			// pen is used.
 			if (hovered || isSelected)
 			{
-				g.DrawRectangle(new Pen(Color.Red, 2), rectangle);
+				using (Pen pen = new Pen(Color.Red, 2))
+					g.DrawRectangle(pen, rectangle);
 			}
 			else
 			{

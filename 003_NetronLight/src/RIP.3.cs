@@ -352,16 +352,14 @@ namespace NetronLight
             if (s1num != 0 && (is_null(g.Shapes[i].s1ip1, g.Shapes[i].s1ip2, g.Shapes[i].s1ip3, g.Shapes[i].s1ip4) ||
                 is_default(g.Shapes[i].s1ip1, g.Shapes[i].s1ip2, g.Shapes[i].s1ip3, g.Shapes[i].s1ip4)))
             {
-                // This removal leaves completeDelet unchanged, so removing S1 alone does not by
-                // itself make the method return true.
                 s1num = is_existByInf(g, i, "S1");
                 for (int s = s1num; s < g.Shapes[i].statnum; s++)
                     g.Shapes[i].statitems[s] = g.Shapes[i].statitems[s + 1];
                 g.Shapes[i].statnum--;
+                completeDelet = true;
             }
 
-            // The value is true if any interface block wrote an entry, or removed one, other than
-            // the S1 removal.
+            // The value is true if any interface block wrote an entry or removed one.
             return completeDelet;
         }
 

@@ -15,6 +15,13 @@ namespace NetronLight
             // Returns true if the old route was deleted or a route entry was written; a failed add
             // does not undo the delete.
             bool flg = false;
+            // A new address or mask part that is not a number leaves the table as it is.
+            int part;
+            foreach (string text in new string[] { nip1, nip2, nip3, nip4, nsub1, nsub2, nsub3, nsub4 })
+            {
+                if (!int.TryParse(text, out part))
+                    return false;
+            }
             #region Delete
             flg = delete_item_SR(g, i, oip1, oip2, oip3, oip4);
             #endregion
@@ -48,7 +55,6 @@ namespace NetronLight
             if (j != 0)
             {
                 // Network is the octet ANDed with the mask, e.g. 192 & 255 = 192 and 168 & 0 = 0.
-                // int.Parse throws on non-numeric text after the delete has already run.
                 g.Shapes[i].statitems[j].net1 = (int.Parse(nip1) & int.Parse(nsub1)).ToString();
                 g.Shapes[i].statitems[j].net2 = (int.Parse(nip2) & int.Parse(nsub2)).ToString();
                 g.Shapes[i].statitems[j].net3 = (int.Parse(nip3) & int.Parse(nsub3)).ToString();

@@ -110,8 +110,8 @@ namespace NetronLight
                                 if (roueAA == false)
                                 {
                                    // delete_ItemByInf is given this router and the port name E0,
-                                   // and its result is stored in chg.
-                                   chg = delete_ItemByInf(g, j, "E0");
+                                   // and its result is added to chg.
+                                   chg |= delete_ItemByInf(g, j, "E0");
                                 }
                                 else
                                 {
@@ -295,10 +295,10 @@ namespace NetronLight
                                         g.Shapes[neigh].statitems[counter].net2, g.Shapes[neigh].statitems[counter].net3,
                                         g.Shapes[neigh].statitems[counter].net4) == 0)
                                     {
-                                        // A switch entry above hop 1 whose door equals DestA is
+                                        // A switch entry above hop 1 whose door equals neighPortA is
                                         // removed from the switch rather than copied, the same
                                         // rule as for a router neighbour.
-                                        if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(DestA))
+                                        if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(neighPortA))
                                            {
                                                // This deletes from the switch's table, and the walk
                                                // bound shrinks with it.
@@ -483,8 +483,8 @@ namespace NetronLight
                                 if (roueAA == false)
                                 {
                                    // delete_ItemByInf is given this router and "E1", and its
-                                   // result is stored in chg.
-                                   chg = delete_ItemByInf(g, j, thisPortA);
+                                   // result is added to chg.
+                                   chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -630,9 +630,9 @@ namespace NetronLight
                                        
                                            
                                             
-                                          // A switch entry above hop 1 whose door equals DestA is
+                                          // A switch entry above hop 1 whose door equals neighPortA is
                                           // removed from the switch instead of copied.
-                                          if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(DestA))
+                                          if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(neighPortA))
                                           {
                                               // This deletes from the switch's table, not this
                                               // router's.
@@ -808,9 +808,9 @@ namespace NetronLight
                                 // A network mismatch on S0 means nothing is merged over it.
                                 if (roueAA == false)
                                 {
-                                   // delete_ItemByInf is given "S0", and its result is stored in
+                                   // delete_ItemByInf is given "S0", and its result is added to
                                    // chg.
-                                   chg = delete_ItemByInf(g, j, thisPortA);
+                                   chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -953,9 +953,9 @@ namespace NetronLight
                                        
                                            
                                             
-                                          // A switch entry above hop 1 whose door equals DestA is
+                                          // A switch entry above hop 1 whose door equals neighPortA is
                                           // removed from the switch instead of copied.
-                                          if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(DestA))
+                                          if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(neighPortA))
                                            {
                                                // This deletes from the switch's table.
                                                delete_ItemByPos(g, neigh, counter);
@@ -1127,9 +1127,9 @@ namespace NetronLight
                                 // A network mismatch on S1 means nothing is merged over it.
                                 if (roueAA == false)
                                 {
-                                   // delete_ItemByInf is given "S1", and its result is stored in
+                                   // delete_ItemByInf is given "S1", and its result is added to
                                    // chg.
-                                   chg = delete_ItemByInf(g, j, thisPortA);
+                                   chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -1266,9 +1266,9 @@ namespace NetronLight
                                         g.Shapes[neigh].statitems[counter].net4) == 0)
                                     {
 
-                                          // A switch entry above hop 1 whose door equals DestA is
+                                          // A switch entry above hop 1 whose door equals neighPortA is
                                           // removed from the switch instead of copied.
-                                          if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(DestA))
+                                          if (g.Shapes[neigh].statitems[counter].hop != 1 && g.Shapes[neigh].statitems[counter].door.Equals(neighPortA))
                                            {
                                                // This deletes from the switch's table.
                                                delete_ItemByPos(g, neigh, counter);
@@ -1611,8 +1611,8 @@ namespace NetronLight
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
                                     // delete_ItemByInf is given this switch and "E0/1", and its
-                                    // result is stored in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // result is added to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -1957,9 +1957,9 @@ namespace NetronLight
                                 // Unless both ends are trunks, nothing crosses this link.
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
-                                    // delete_ItemByInf is given "E0/2", and its result is stored
-                                    // in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // delete_ItemByInf is given "E0/2", and its result is added
+                                    // to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -2288,9 +2288,9 @@ namespace NetronLight
                                 // Both ends must be trunks for routes to cross.
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
-                                    // delete_ItemByInf is given "E0/3", and its result is stored
-                                    // in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // delete_ItemByInf is given "E0/3", and its result is added
+                                    // to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -2621,9 +2621,9 @@ namespace NetronLight
                                 // Both ends must be trunks for routes to cross.
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
-                                    // delete_ItemByInf is given "E0/4", and its result is stored
-                                    // in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // delete_ItemByInf is given "E0/4", and its result is added
+                                    // to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -2955,9 +2955,9 @@ namespace NetronLight
                                 // Both ends must be trunks for routes to cross.
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
-                                    // delete_ItemByInf is given "E0/5", and its result is stored
-                                    // in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // delete_ItemByInf is given "E0/5", and its result is added
+                                    // to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -3289,9 +3289,9 @@ namespace NetronLight
                                 // Both ends must be trunks for routes to cross.
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
-                                    // delete_ItemByInf is given "E0/6", and its result is stored
-                                    // in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // delete_ItemByInf is given "E0/6", and its result is added
+                                    // to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -3623,9 +3623,9 @@ namespace NetronLight
                                 // Both ends must be trunks for routes to cross.
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
-                                    // delete_ItemByInf is given "E0/7", and its result is stored
-                                    // in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // delete_ItemByInf is given "E0/7", and its result is added
+                                    // to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {
@@ -3957,9 +3957,9 @@ namespace NetronLight
                                 // Both ends must be trunks for routes to cross.
                                 if (firsttrunAA == false || secoditrunAA == false)
                                 {
-                                    // delete_ItemByInf is given "E0/8", and its result is stored
-                                    // in chg.
-                                    chg = delete_ItemByInf(g, j, thisPortA);
+                                    // delete_ItemByInf is given "E0/8", and its result is added
+                                    // to chg.
+                                    chg |= delete_ItemByInf(g, j, thisPortA);
                                 }
                                 else
                                 {

@@ -128,11 +128,13 @@ using Network_Experiment_Simulator_1;
             // rather than the canvas origin.
             br.TranslateTransform(rectangle.X, rectangle.Y);
             g.FillRectangle(br, rectangle);
+            br.Dispose();
      
 
 			if (hovered || isSelected)
 			{
-				g.DrawRectangle(new Pen(Color.Red, 2), rectangle);
+				using (Pen pen = new Pen(Color.Red, 2))
+					g.DrawRectangle(pen, rectangle);
 			}
 			else
 			{

@@ -1274,8 +1274,10 @@ namespace Network_Experiment_Simulator_1
             string deveice = tbx_des.Text.Trim().ToLower();
             int tposs = findPosByName(stname);
             int tposd = findPosByName(deveice);
-            int port1 = int.Parse(tbx_source_port.Text.Trim());
-            int port2 = int.Parse(tbx_des_port.Text.Trim());
+            int port1, port2;
+            if (!int.TryParse(tbx_source_port.Text.Trim(), out port1) || !int.TryParse(tbx_des_port.Text.Trim(), out port2)
+                || port1 < 0 || port1 > 3 || port2 < 0 || port2 > 3)
+            { System.Windows.Forms.MessageBox.Show("端口号只能是0,1,2,3"); return; }
             bool l_flag = false;
             l_flag=net.path(tposs,port1,tposd,port2);
 

@@ -79,30 +79,41 @@ public class PingFormTests
         Assert.Equal("能够通信", PingFromPc1(Draw(false)));
     }
 
-    [Fact]
-    public void PingTakesOnlyARouterPortFromZeroToThree()
+    /// <summary>
+    /// Presses 开始测试, closing any message it shows, and returns the result box.
+    /// </summary>
+    static string Test(Form form)
     {
-        using (Ping_Form form = new Ping_Form(g, pc1.Text, 1))
+        using (Timer timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (box != null)
+                    box.Close();
+            };
+            timer.Start();
+            ((Button)Find(form, "button1")).PerformClick();
+        }
+        return Find(form, "result").Text;
+    }
+
+    [Fact]
+    public void PingRefusesAnUnknownSourceAndARouterPortPastThree()
+    {
+        using (Ping_Form form = new Ping_Form(g, "", 0))
         {
             form.Show();
+            Find(form, "tbx_source").Text = "PC99";
+            Find(form, "tbx_des").Text = pc2.Text;
+            Assert.Equal("", Test(form));
+            Find(form, "tbx_source").Text = pc1.Text;
             Find(form, "tbx_des").Text = g.Shapes[2].Text;
             ((RadioButton)Find(form, "rbt_des_Router")).Checked = true;
             Find(form, "tbx_des_port").Text = "4";
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                    if (box != null)
-                        box.Close();
-                };
-                timer.Start();
-                ((Button)Find(form, "button1")).PerformClick();
-            }
-            Assert.Equal("", Find(form, "result").Text);
+            Assert.Equal("", Test(form));
             Find(form, "tbx_des_port").Text = "1";
-            ((Button)Find(form, "button1")).PerformClick();
-            Assert.Equal("能够通信", Find(form, "result").Text);
+            Assert.Equal("能够通信", Test(form));
         }
     }
 

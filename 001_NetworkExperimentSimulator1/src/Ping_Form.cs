@@ -1497,9 +1497,15 @@ namespace Network_Experiment_Simulator_1
             string name_des = this.tbx_des.Text.Trim().ToLower();
 
 
-            // A name that is not found gives -1, which is passed to path as it is.
+            // A name that is not found gives -1. A destination of -1 is never reached, but path
+            // cannot start from -1, so an unknown source is reported here.
             int start_pos = findPosByName(name_start);
             int des_pos = findPosByName(name_des);
+            if (start_pos < 0)
+            {
+                MessageBox.Show("未找到设备" + this.tbx_source.Text.Trim());
+                return;
+            }
 
             // The KeyPress handlers filter typed keys only, so pasted text is checked here too: a
             // port is one of the numbers 0 to 3.

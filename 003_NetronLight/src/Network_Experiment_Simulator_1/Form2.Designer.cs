@@ -1274,6 +1274,8 @@ namespace Network_Experiment_Simulator_1
             string deveice = tbx_des.Text.Trim().ToLower();
             int tposs = findPosByName(stname);
             int tposd = findPosByName(deveice);
+            if (tposs < 0)
+            { System.Windows.Forms.MessageBox.Show("未找到设备" + tbx_source.Text.Trim()); return; }
             int port1, port2;
             if (!int.TryParse(tbx_source_port.Text.Trim(), out port1) || !int.TryParse(tbx_des_port.Text.Trim(), out port2)
                 || port1 < 0 || port1 > 3 || port2 < 0 || port2 > 3)

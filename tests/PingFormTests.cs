@@ -123,8 +123,10 @@ public class PingFormTests
         string file = Path.GetTempFileName();
         Form1.Save(g, file);
         GraphControl opened = new GraphControl();
+        Computer.PCnum = 1;
         Form1.Open(opened, file);
         File.Delete(file);
+        Assert.DoesNotContain(new Computer(opened).Text, opened.Shapes.Select(s => s.Text));
 
         Assert.Equal(5, opened.Shapes.Count);
         Assert.Equal(4, opened.Connections.Count);

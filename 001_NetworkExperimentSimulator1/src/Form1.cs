@@ -141,6 +141,18 @@ namespace Network_Experiment_Simulator_1
                 AllCollection all = (AllCollection)new BinaryFormatter().Deserialize(stream);
                 graphControl.Attach(all.shapes, all.connections);
             }
+            // The name counters go on past the numbers in the file, so a device added next gets a
+            // name of its own.
+            foreach (ShapeBase shape in graphControl.Shapes)
+            {
+                int next = int.Parse(shape.Text.Substring(shape.Text.IndexOfAny("0123456789".ToCharArray()))) + 1;
+                if (shape is Computer)
+                    Computer.PCnum = Math.Max(Computer.PCnum, next);
+                else if (shape is Router)
+                    Router.routernum = Math.Max(Router.routernum, next);
+                else if (shape is Exchange)
+                    Exchange.exchangenum = Math.Max(Exchange.exchangenum, next);
+            }
         }
 
         /// <summary>

@@ -309,13 +309,13 @@ namespace Network_Experiment_Simulator_1
 
         private int findPosByName(string name)
         {
-            int s=-1;
+            int name_pos=-1;
             for (int i = 0; i < graphControl2.Shapes.Count; i++)
             {
-                string tt=net.net_structt[i].d.dname;
-                if (name.ToLower().Equals(tt)) s = i;
+                string item_name=net.net_structt[i].d.dname;
+                if (name.ToLower().Equals(item_name)) name_pos = i;
             }
-            return s;
+            return name_pos;
         }
 
         public Form2()
@@ -339,408 +339,408 @@ namespace Network_Experiment_Simulator_1
                 if (graphControl2.Shapes[r].type == ShapeBase.what.PC)
                 {
 
-                    Ping.pcc tyee = new Ping.pcc();
-                    tyee.device_ty = 1;
-                    tyee.dname = graphControl2.Shapes[r].Text.Trim().ToLower();
+                    Ping.pcc device = new Ping.pcc();
+                    device.device_ty = 1;
+                    device.dname = graphControl2.Shapes[r].Text.Trim().ToLower();
 
-                    tyee.Default_Gateway = new int[4];
-                    tyee.Default_Gateway[0] = int.Parse(graphControl2.Shapes[r].gateway1 != null && graphControl2.Shapes[r].gateway1 != "" ? graphControl2.Shapes[r].gateway1 : "0");
-                    tyee.Default_Gateway[1] = int.Parse(graphControl2.Shapes[r].gateway2 != null && graphControl2.Shapes[r].gateway2 != "" ? graphControl2.Shapes[r].gateway2 : "0");
-                    tyee.Default_Gateway[2] = int.Parse(graphControl2.Shapes[r].gateway3 != null && graphControl2.Shapes[r].gateway3 != "" ? graphControl2.Shapes[r].gateway3 : "0");
-                    tyee.Default_Gateway[3] = int.Parse(graphControl2.Shapes[r].gateway4 != null && graphControl2.Shapes[r].gateway4 != "" ? graphControl2.Shapes[r].gateway4 : "0");
+                    device.Default_Gateway = new int[4];
+                    device.Default_Gateway[0] = int.Parse(graphControl2.Shapes[r].gateway1 != null && graphControl2.Shapes[r].gateway1 != "" ? graphControl2.Shapes[r].gateway1 : "0");
+                    device.Default_Gateway[1] = int.Parse(graphControl2.Shapes[r].gateway2 != null && graphControl2.Shapes[r].gateway2 != "" ? graphControl2.Shapes[r].gateway2 : "0");
+                    device.Default_Gateway[2] = int.Parse(graphControl2.Shapes[r].gateway3 != null && graphControl2.Shapes[r].gateway3 != "" ? graphControl2.Shapes[r].gateway3 : "0");
+                    device.Default_Gateway[3] = int.Parse(graphControl2.Shapes[r].gateway4 != null && graphControl2.Shapes[r].gateway4 != "" ? graphControl2.Shapes[r].gateway4 : "0");
 
-                    tyee.inf = new Ping.interfacee();
-                    tyee.inf.ip = new int[4];
-                    tyee.inf.ip[0]=int.Parse(graphControl2.Shapes[r].ipaddress1 != null && graphControl2.Shapes[r].ipaddress1 != "" ? graphControl2.Shapes[r].ipaddress1 : "0");
-                    tyee.inf.ip[1]=int.Parse(graphControl2.Shapes[r].ipaddress2 != null && graphControl2.Shapes[r].ipaddress2 != "" ? graphControl2.Shapes[r].ipaddress2 : "0");
-                    tyee.inf.ip[2]=int.Parse(graphControl2.Shapes[r].ipaddress3 != null && graphControl2.Shapes[r].ipaddress3 != "" ? graphControl2.Shapes[r].ipaddress3 : "0");
-                    tyee.inf.ip[3]=int.Parse(graphControl2.Shapes[r].ipaddress4 != null && graphControl2.Shapes[r].ipaddress4 != "" ? graphControl2.Shapes[r].ipaddress4 : "0");
-                    tyee.inf.subnet_mask = new int[4];
-                    tyee.inf.subnet_mask[0]=int.Parse(graphControl2.Shapes[r].submask1 != null && graphControl2.Shapes[r].submask1 != "" ? graphControl2.Shapes[r].submask1 : "0");
-                    tyee.inf.subnet_mask[1]=int.Parse(graphControl2.Shapes[r].submask2 != null && graphControl2.Shapes[r].submask2 != "" ? graphControl2.Shapes[r].submask2 : "0");
-                    tyee.inf.subnet_mask[2]=int.Parse(graphControl2.Shapes[r].submask3 != null && graphControl2.Shapes[r].submask3 != "" ? graphControl2.Shapes[r].submask3 : "0");
-                    tyee.inf.subnet_mask[3] = int.Parse(graphControl2.Shapes[r].submask4 != null && graphControl2.Shapes[r].submask4 != "" ? graphControl2.Shapes[r].submask4 : "0");
+                    device.inf = new Ping.interfacee();
+                    device.inf.ip = new int[4];
+                    device.inf.ip[0]=int.Parse(graphControl2.Shapes[r].ipaddress1 != null && graphControl2.Shapes[r].ipaddress1 != "" ? graphControl2.Shapes[r].ipaddress1 : "0");
+                    device.inf.ip[1]=int.Parse(graphControl2.Shapes[r].ipaddress2 != null && graphControl2.Shapes[r].ipaddress2 != "" ? graphControl2.Shapes[r].ipaddress2 : "0");
+                    device.inf.ip[2]=int.Parse(graphControl2.Shapes[r].ipaddress3 != null && graphControl2.Shapes[r].ipaddress3 != "" ? graphControl2.Shapes[r].ipaddress3 : "0");
+                    device.inf.ip[3]=int.Parse(graphControl2.Shapes[r].ipaddress4 != null && graphControl2.Shapes[r].ipaddress4 != "" ? graphControl2.Shapes[r].ipaddress4 : "0");
+                    device.inf.subnet_mask = new int[4];
+                    device.inf.subnet_mask[0]=int.Parse(graphControl2.Shapes[r].submask1 != null && graphControl2.Shapes[r].submask1 != "" ? graphControl2.Shapes[r].submask1 : "0");
+                    device.inf.subnet_mask[1]=int.Parse(graphControl2.Shapes[r].submask2 != null && graphControl2.Shapes[r].submask2 != "" ? graphControl2.Shapes[r].submask2 : "0");
+                    device.inf.subnet_mask[2]=int.Parse(graphControl2.Shapes[r].submask3 != null && graphControl2.Shapes[r].submask3 != "" ? graphControl2.Shapes[r].submask3 : "0");
+                    device.inf.subnet_mask[3] = int.Parse(graphControl2.Shapes[r].submask4 != null && graphControl2.Shapes[r].submask4 != "" ? graphControl2.Shapes[r].submask4 : "0");
 
                     net.net_structt[net.net_len] = new Ping.item();
-                    net.net_structt[net.net_len].d = tyee;
+                    net.net_structt[net.net_len].d = device;
 
                     if (!graphControl2.Shapes[r].GetAttachNamePC().Equals("") && graphControl2.Shapes[r].GetAttachNamePC() != null)
                     {
-                        Ping.edgee e1 = new Ping.edgee();
-                        e1.p1 = 0;
-                        net.net_structt[net.net_len].adj = e1;
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 0;
+                        net.net_structt[net.net_len].adj = ee;
                     }
 
                     net.net_len += 1;
                 }
                 //end pc
-                //begin swith
+                //begin switch
                 else if (graphControl2.Shapes[r].type == ShapeBase.what.EXCH)
                 {
-                    Ping.edgee rr = null;
+                    Ping.edgee adj = null;
 
-                    Ping.Switchh t1 = new Ping.Switchh();
-                    t1.device_ty = 3;
-                    t1.dname = graphControl2.Shapes[r].Text.Trim().ToLower();
-                    t1.p = new Ping.portt[8];
-                    t1.p[0] = new Ping.portt();
-                    t1.p[0].is_trunk = graphControl2.Shapes[r].trunk1;
-                    t1.p[1] = new Ping.portt();
-                    t1.p[1].is_trunk = graphControl2.Shapes[r].trunk2;
-                    t1.p[2] = new Ping.portt();
-                    t1.p[2].is_trunk = graphControl2.Shapes[r].trunk3;
-                    t1.p[3] = new Ping.portt();
-                    t1.p[3].is_trunk = graphControl2.Shapes[r].trunk4;
-                    t1.p[4] = new Ping.portt();
-                    t1.p[4].is_trunk = graphControl2.Shapes[r].trunk5;
-                    t1.p[5] = new Ping.portt();
-                    t1.p[5].is_trunk = graphControl2.Shapes[r].trunk6;
-                    t1.p[6] = new Ping.portt();
-                    t1.p[6].is_trunk = graphControl2.Shapes[r].trunk7;
-                    t1.p[7] = new Ping.portt();
-                    t1.p[7].is_trunk = graphControl2.Shapes[r].trunk8;
-                    int conta = 0;
-                    for (int y = 1; y <= graphControl2.Shapes[r].vlannum; y++)
+                    Ping.Switchh device = new Ping.Switchh();
+                    device.device_ty = 3;
+                    device.dname = graphControl2.Shapes[r].Text.Trim().ToLower();
+                    device.p = new Ping.portt[8];
+                    device.p[0] = new Ping.portt();
+                    device.p[0].is_trunk = graphControl2.Shapes[r].trunk1;
+                    device.p[1] = new Ping.portt();
+                    device.p[1].is_trunk = graphControl2.Shapes[r].trunk2;
+                    device.p[2] = new Ping.portt();
+                    device.p[2].is_trunk = graphControl2.Shapes[r].trunk3;
+                    device.p[3] = new Ping.portt();
+                    device.p[3].is_trunk = graphControl2.Shapes[r].trunk4;
+                    device.p[4] = new Ping.portt();
+                    device.p[4].is_trunk = graphControl2.Shapes[r].trunk5;
+                    device.p[5] = new Ping.portt();
+                    device.p[5].is_trunk = graphControl2.Shapes[r].trunk6;
+                    device.p[6] = new Ping.portt();
+                    device.p[6].is_trunk = graphControl2.Shapes[r].trunk7;
+                    device.p[7] = new Ping.portt();
+                    device.p[7].is_trunk = graphControl2.Shapes[r].trunk8;
+                    int ok_count = 0;
+                    for (int j = 1; j <= graphControl2.Shapes[r].vlannum; j++)
                     {
-                        ShapeBase.vlan aa=graphControl2.Shapes[r].vlans[y];
-                        if (aa.e01)
+                        ShapeBase.vlan temp=graphControl2.Shapes[r].vlans[j];
+                        if (temp.e01)
                         {
-                            t1.p[0].vlan = aa.NO;
-                            conta++;
+                            device.p[0].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (aa.e02)
+                        if (temp.e02)
                         {
-                            t1.p[1].vlan = aa.NO;
-                            conta++;
+                            device.p[1].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (aa.e03)
+                        if (temp.e03)
                         {
-                            t1.p[2].vlan = aa.NO;
-                            conta++;
+                            device.p[2].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (aa.e04)
+                        if (temp.e04)
                         {
-                            t1.p[3].vlan = aa.NO;
-                            conta++;
+                            device.p[3].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (aa.e05)
+                        if (temp.e05)
                         {
-                            t1.p[4].vlan = aa.NO;
-                            conta++;
+                            device.p[4].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (aa.e06)
+                        if (temp.e06)
                         {
-                            t1.p[5].vlan = aa.NO;
-                            conta++;
+                            device.p[5].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (aa.e07)
+                        if (temp.e07)
                         {
-                            t1.p[6].vlan = aa.NO;
-                            conta++;
+                            device.p[6].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (aa.e08)
+                        if (temp.e08)
                         {
-                            t1.p[7].vlan = aa.NO;
-                            conta++;
+                            device.p[7].vlan = temp.NO;
+                            ok_count++;
                         }
-                        if (conta == 8) break;
+                        if (ok_count == 8) break;
 
                     }
-                    t1.v = new Ping.Vlann[8];
+                    device.v = new Ping.Vlann[8];
 
-                    for (int iix = 1; iix <= graphControl2.Shapes[r].vlannum; iix++)
+                    for (int k = 1; k <= graphControl2.Shapes[r].vlannum; k++)
                     {
-                        t1.v[iix - 1] = new Ping.Vlann();
-                        t1.v[iix - 1].id=graphControl2.Shapes[r].vlans[iix].NO;
-                        t1.v[iix - 1].ip = new int[4];
-                        t1.v[iix - 1].ip[0]=int.Parse(graphControl2.Shapes[r].vlans[iix].net1!=null && graphControl2.Shapes[r].vlans[iix].net1!=""?graphControl2.Shapes[r].vlans[iix].net1:"0");
-                        t1.v[iix - 1].ip[1]=int.Parse(graphControl2.Shapes[r].vlans[iix].net2!=null && graphControl2.Shapes[r].vlans[iix].net2!=""?graphControl2.Shapes[r].vlans[iix].net2:"0");
-                        t1.v[iix - 1].ip[2]=int.Parse(graphControl2.Shapes[r].vlans[iix].net3!=null && graphControl2.Shapes[r].vlans[iix].net3!=""?graphControl2.Shapes[r].vlans[iix].net3:"0");
-                        t1.v[iix - 1].ip[3] = int.Parse(graphControl2.Shapes[r].vlans[iix].net4 != null && graphControl2.Shapes[r].vlans[iix].net4 != "" ? graphControl2.Shapes[r].vlans[iix].net4 : "0");
-                        t1.v[iix - 1].Subnet_Mask = new int[4];
-                        t1.v[iix - 1].Subnet_Mask[0] = int.Parse(graphControl2.Shapes[r].vlans[iix].sub1 != null && graphControl2.Shapes[r].vlans[iix].sub1 != "" ? graphControl2.Shapes[r].vlans[iix].sub1 : "0");
-                        t1.v[iix - 1].Subnet_Mask[1]=int.Parse(graphControl2.Shapes[r].vlans[iix].sub2 != null && graphControl2.Shapes[r].vlans[iix].sub2 != "" ? graphControl2.Shapes[r].vlans[iix].sub2 : "0");
-                        t1.v[iix - 1].Subnet_Mask[2]=int.Parse(graphControl2.Shapes[r].vlans[iix].sub3 != null && graphControl2.Shapes[r].vlans[iix].sub3 != "" ? graphControl2.Shapes[r].vlans[iix].sub3 : "0");
-                        t1.v[iix - 1].Subnet_Mask[3]= int.Parse(graphControl2.Shapes[r].vlans[iix].sub4 != null && graphControl2.Shapes[r].vlans[iix].sub4 != "" ? graphControl2.Shapes[r].vlans[iix].sub4 : "0");
+                        device.v[k - 1] = new Ping.Vlann();
+                        device.v[k - 1].id=graphControl2.Shapes[r].vlans[k].NO;
+                        device.v[k - 1].ip = new int[4];
+                        device.v[k - 1].ip[0]=int.Parse(graphControl2.Shapes[r].vlans[k].net1!=null && graphControl2.Shapes[r].vlans[k].net1!=""?graphControl2.Shapes[r].vlans[k].net1:"0");
+                        device.v[k - 1].ip[1]=int.Parse(graphControl2.Shapes[r].vlans[k].net2!=null && graphControl2.Shapes[r].vlans[k].net2!=""?graphControl2.Shapes[r].vlans[k].net2:"0");
+                        device.v[k - 1].ip[2]=int.Parse(graphControl2.Shapes[r].vlans[k].net3!=null && graphControl2.Shapes[r].vlans[k].net3!=""?graphControl2.Shapes[r].vlans[k].net3:"0");
+                        device.v[k - 1].ip[3] = int.Parse(graphControl2.Shapes[r].vlans[k].net4 != null && graphControl2.Shapes[r].vlans[k].net4 != "" ? graphControl2.Shapes[r].vlans[k].net4 : "0");
+                        device.v[k - 1].Subnet_Mask = new int[4];
+                        device.v[k - 1].Subnet_Mask[0] = int.Parse(graphControl2.Shapes[r].vlans[k].sub1 != null && graphControl2.Shapes[r].vlans[k].sub1 != "" ? graphControl2.Shapes[r].vlans[k].sub1 : "0");
+                        device.v[k - 1].Subnet_Mask[1]=int.Parse(graphControl2.Shapes[r].vlans[k].sub2 != null && graphControl2.Shapes[r].vlans[k].sub2 != "" ? graphControl2.Shapes[r].vlans[k].sub2 : "0");
+                        device.v[k - 1].Subnet_Mask[2]=int.Parse(graphControl2.Shapes[r].vlans[k].sub3 != null && graphControl2.Shapes[r].vlans[k].sub3 != "" ? graphControl2.Shapes[r].vlans[k].sub3 : "0");
+                        device.v[k - 1].Subnet_Mask[3]= int.Parse(graphControl2.Shapes[r].vlans[k].sub4 != null && graphControl2.Shapes[r].vlans[k].sub4 != "" ? graphControl2.Shapes[r].vlans[k].sub4 : "0");
 
                         if ( //default config
-                            t1.v[iix - 1].ip[0] != 192 || t1.v[iix - 1].ip[1] != 168
-                            || t1.v[iix - 1].ip[2] != 0 || t1.v[iix - 1].ip[3] != 100
+                            device.v[k - 1].ip[0] != 192 || device.v[k - 1].ip[1] != 168
+                            || device.v[k - 1].ip[2] != 0 || device.v[k - 1].ip[3] != 100
                             )
-                            t1.v[iix - 1].default_conf = false;
+                            device.v[k - 1].default_conf = false;
 
                     }
                     net.net_structt[net.net_len] = new Ping.item();
-                    net.net_structt[net.net_len].d = t1;
+                    net.net_structt[net.net_len].d = device;
                     if (!graphControl2.Shapes[r].GetAttachNamee01().Equals("") &&
                          graphControl2.Shapes[r].GetAttachNamee01() != null) 
                     {
-                        Ping.edgee wwe = new Ping.edgee();
-                        wwe.p1 = 0;
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 0;
 
-                        net.net_structt[net.net_len].adj = wwe;
-                        rr = wwe;
+                        net.net_structt[net.net_len].adj = ee;
+                        adj = ee;
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee02() != null && !graphControl2.Shapes[r].GetAttachNamee02().Equals(""))
                     {
-                        Ping.edgee wwe1 = new Ping.edgee();
-                        wwe1.p1 = 1;
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 1;
 
-                        if (rr == null)
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe1;
-                            rr = wwe1;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe1;
-                            rr = wwe1;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee03() != null && !graphControl2.Shapes[r].GetAttachNamee03().Equals(""))
                     {
-                        Ping.edgee wwe2 = new Ping.edgee();
-                        wwe2.p1 = 2;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 2;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe2;
-                            rr = wwe2;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe2;
-                            rr = wwe2;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee04() != null && !graphControl2.Shapes[r].GetAttachNamee04().Equals(""))
                     {
-                        Ping.edgee wwe3 = new Ping.edgee();
-                        wwe3.p1 = 3;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 3;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe3;
-                            rr = wwe3;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe3;
-                            rr = wwe3;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee05() != null && !graphControl2.Shapes[r].GetAttachNamee05().Equals(""))
                     {
-                        Ping.edgee wwe4 = new Ping.edgee();
-                        wwe4.p1 = 4;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 4;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe4;
-                            rr = wwe4;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe4;
-                            rr = wwe4;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee06() != null && !graphControl2.Shapes[r].GetAttachNamee06().Equals(""))
                     {
-                        Ping.edgee wwe5 = new Ping.edgee();
-                        wwe5.p1 = 5;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 5;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe5;
-                            rr = wwe5;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe5;
-                            rr = wwe5;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee07() != null && !graphControl2.Shapes[r].GetAttachNamee07().Equals(""))
                     {
-                        Ping.edgee wwe6 = new Ping.edgee();
-                        wwe6.p1 = 6;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 6;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe6;
-                            rr = wwe6;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe6;
-                            rr = wwe6;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee08() != null && !graphControl2.Shapes[r].GetAttachNamee08().Equals(""))
                     {
-                        Ping.edgee wwe7 = new Ping.edgee();
-                        wwe7.p1 = 7;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 7;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe7;
-                            rr = wwe7;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe7;
-                            rr = wwe7;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     net.net_len += 1;
 
                 }
-                //end swith
+                //end switch
                 //begin router
                 else if (graphControl2.Shapes[r].type == ShapeBase.what.ROU)
                 {
-                    Ping.edgee rr = null;
+                    Ping.edgee adj = null;
 
-                    Ping.router ttt1 = new Ping.router();
-                    ttt1.device_ty = 2;
-                    ttt1.dname = graphControl2.Shapes[r].Text.Trim().ToLower();
-                    ttt1.inf = new Ping.interfacee[4];
-                    ttt1.inf[0] = new Ping.interfacee();
-                    ttt1.inf[0].ip = new int[4];
-                    ttt1.inf[0].subnet_mask = new int[4];
-                    ttt1.inf[1] = new Ping.interfacee();
-                    ttt1.inf[1].ip = new int[4];
-                    ttt1.inf[1].subnet_mask = new int[4];
-                    ttt1.inf[2] = new Ping.interfacee();
-                    ttt1.inf[2].ip = new int[4];
-                    ttt1.inf[2].subnet_mask = new int[4];
-                    ttt1.inf[3] = new Ping.interfacee();
-                    ttt1.inf[3].ip = new int[4];
-                    ttt1.inf[3].subnet_mask = new int[4];
+                    Ping.router device = new Ping.router();
+                    device.device_ty = 2;
+                    device.dname = graphControl2.Shapes[r].Text.Trim().ToLower();
+                    device.inf = new Ping.interfacee[4];
+                    device.inf[0] = new Ping.interfacee();
+                    device.inf[0].ip = new int[4];
+                    device.inf[0].subnet_mask = new int[4];
+                    device.inf[1] = new Ping.interfacee();
+                    device.inf[1].ip = new int[4];
+                    device.inf[1].subnet_mask = new int[4];
+                    device.inf[2] = new Ping.interfacee();
+                    device.inf[2].ip = new int[4];
+                    device.inf[2].subnet_mask = new int[4];
+                    device.inf[3] = new Ping.interfacee();
+                    device.inf[3].ip = new int[4];
+                    device.inf[3].subnet_mask = new int[4];
 
-                    ttt1.inf[0].id = "E0";
-                    ttt1.inf[0].ip[0]=int.Parse(graphControl2.Shapes[r].e0ip1 != null && graphControl2.Shapes[r].e0ip1 != "" ? graphControl2.Shapes[r].e0ip1 : "0");
-                    ttt1.inf[0].ip[1]=int.Parse(graphControl2.Shapes[r].e0ip2 != null && graphControl2.Shapes[r].e0ip2 != "" ? graphControl2.Shapes[r].e0ip2 : "0");
-                    ttt1.inf[0].ip[2]=int.Parse(graphControl2.Shapes[r].e0ip3 != null && graphControl2.Shapes[r].e0ip3 != "" ? graphControl2.Shapes[r].e0ip3 : "0");
-                    ttt1.inf[0].ip[3]=int.Parse(graphControl2.Shapes[r].e0ip4 != null && graphControl2.Shapes[r].e0ip4 != "" ? graphControl2.Shapes[r].e0ip4 : "0");
+                    device.inf[0].id = "E0";
+                    device.inf[0].ip[0]=int.Parse(graphControl2.Shapes[r].e0ip1 != null && graphControl2.Shapes[r].e0ip1 != "" ? graphControl2.Shapes[r].e0ip1 : "0");
+                    device.inf[0].ip[1]=int.Parse(graphControl2.Shapes[r].e0ip2 != null && graphControl2.Shapes[r].e0ip2 != "" ? graphControl2.Shapes[r].e0ip2 : "0");
+                    device.inf[0].ip[2]=int.Parse(graphControl2.Shapes[r].e0ip3 != null && graphControl2.Shapes[r].e0ip3 != "" ? graphControl2.Shapes[r].e0ip3 : "0");
+                    device.inf[0].ip[3]=int.Parse(graphControl2.Shapes[r].e0ip4 != null && graphControl2.Shapes[r].e0ip4 != "" ? graphControl2.Shapes[r].e0ip4 : "0");
 
-                    ttt1.inf[1].id = "E1";
-                    ttt1.inf[1].ip[0]=int.Parse(graphControl2.Shapes[r].e1ip1 != null && graphControl2.Shapes[r].e1ip1 != "" ? graphControl2.Shapes[r].e1ip1 : "0");
-                    ttt1.inf[1].ip[1]=int.Parse(graphControl2.Shapes[r].e1ip2 != null && graphControl2.Shapes[r].e1ip2 != "" ? graphControl2.Shapes[r].e1ip2 : "0");
-                    ttt1.inf[1].ip[2]=int.Parse(graphControl2.Shapes[r].e1ip3 != null && graphControl2.Shapes[r].e1ip3 != "" ? graphControl2.Shapes[r].e1ip3 : "0");
-                    ttt1.inf[1].ip[3]=int.Parse(graphControl2.Shapes[r].e1ip4 != null && graphControl2.Shapes[r].e1ip4 != "" ? graphControl2.Shapes[r].e1ip4 : "0");
+                    device.inf[1].id = "E1";
+                    device.inf[1].ip[0]=int.Parse(graphControl2.Shapes[r].e1ip1 != null && graphControl2.Shapes[r].e1ip1 != "" ? graphControl2.Shapes[r].e1ip1 : "0");
+                    device.inf[1].ip[1]=int.Parse(graphControl2.Shapes[r].e1ip2 != null && graphControl2.Shapes[r].e1ip2 != "" ? graphControl2.Shapes[r].e1ip2 : "0");
+                    device.inf[1].ip[2]=int.Parse(graphControl2.Shapes[r].e1ip3 != null && graphControl2.Shapes[r].e1ip3 != "" ? graphControl2.Shapes[r].e1ip3 : "0");
+                    device.inf[1].ip[3]=int.Parse(graphControl2.Shapes[r].e1ip4 != null && graphControl2.Shapes[r].e1ip4 != "" ? graphControl2.Shapes[r].e1ip4 : "0");
 
-                    ttt1.inf[2].id = "S0";
-                    ttt1.inf[2].ip[0]=int.Parse(graphControl2.Shapes[r].s0ip1 != null && graphControl2.Shapes[r].s0ip1 != "" ? graphControl2.Shapes[r].s0ip1 : "0");
-                    ttt1.inf[2].ip[1]=int.Parse(graphControl2.Shapes[r].s0ip2 != null && graphControl2.Shapes[r].s0ip2 != "" ? graphControl2.Shapes[r].s0ip2 : "0");
-                    ttt1.inf[2].ip[2]=int.Parse(graphControl2.Shapes[r].s0ip3 != null && graphControl2.Shapes[r].s0ip3 != "" ? graphControl2.Shapes[r].s0ip3 : "0");
-                    ttt1.inf[2].ip[3]=int.Parse(graphControl2.Shapes[r].s0ip4 != null && graphControl2.Shapes[r].s0ip4 != "" ? graphControl2.Shapes[r].s0ip4 : "0");
+                    device.inf[2].id = "S0";
+                    device.inf[2].ip[0]=int.Parse(graphControl2.Shapes[r].s0ip1 != null && graphControl2.Shapes[r].s0ip1 != "" ? graphControl2.Shapes[r].s0ip1 : "0");
+                    device.inf[2].ip[1]=int.Parse(graphControl2.Shapes[r].s0ip2 != null && graphControl2.Shapes[r].s0ip2 != "" ? graphControl2.Shapes[r].s0ip2 : "0");
+                    device.inf[2].ip[2]=int.Parse(graphControl2.Shapes[r].s0ip3 != null && graphControl2.Shapes[r].s0ip3 != "" ? graphControl2.Shapes[r].s0ip3 : "0");
+                    device.inf[2].ip[3]=int.Parse(graphControl2.Shapes[r].s0ip4 != null && graphControl2.Shapes[r].s0ip4 != "" ? graphControl2.Shapes[r].s0ip4 : "0");
 
-                    ttt1.inf[3].id = "S1";
-                    ttt1.inf[3].ip[0]=int.Parse(graphControl2.Shapes[r].s1ip1 != null && graphControl2.Shapes[r].s1ip1 != "" ? graphControl2.Shapes[r].s1ip1 : "0");
-                    ttt1.inf[3].ip[1]=int.Parse(graphControl2.Shapes[r].s1ip2 != null && graphControl2.Shapes[r].s1ip2 != "" ? graphControl2.Shapes[r].s1ip2 : "0");
-                    ttt1.inf[3].ip[2]=int.Parse(graphControl2.Shapes[r].s1ip3 != null && graphControl2.Shapes[r].s1ip3 != "" ? graphControl2.Shapes[r].s1ip3 : "0");
-                    ttt1.inf[3].ip[3] = int.Parse(graphControl2.Shapes[r].s1ip4 != null && graphControl2.Shapes[r].s1ip4 != "" ? graphControl2.Shapes[r].s1ip4 : "0");
+                    device.inf[3].id = "S1";
+                    device.inf[3].ip[0]=int.Parse(graphControl2.Shapes[r].s1ip1 != null && graphControl2.Shapes[r].s1ip1 != "" ? graphControl2.Shapes[r].s1ip1 : "0");
+                    device.inf[3].ip[1]=int.Parse(graphControl2.Shapes[r].s1ip2 != null && graphControl2.Shapes[r].s1ip2 != "" ? graphControl2.Shapes[r].s1ip2 : "0");
+                    device.inf[3].ip[2]=int.Parse(graphControl2.Shapes[r].s1ip3 != null && graphControl2.Shapes[r].s1ip3 != "" ? graphControl2.Shapes[r].s1ip3 : "0");
+                    device.inf[3].ip[3] = int.Parse(graphControl2.Shapes[r].s1ip4 != null && graphControl2.Shapes[r].s1ip4 != "" ? graphControl2.Shapes[r].s1ip4 : "0");
 
-                    ttt1.inf[0].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].e0sub1 != null && graphControl2.Shapes[r].e0sub1 != "" ? graphControl2.Shapes[r].e0sub1 : "0");
-                    ttt1.inf[0].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].e0sub2 != null && graphControl2.Shapes[r].e0sub2 != "" ? graphControl2.Shapes[r].e0sub2 : "0");
-                    ttt1.inf[0].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].e0sub3 != null && graphControl2.Shapes[r].e0sub3 != "" ? graphControl2.Shapes[r].e0sub3 : "0");
-                    ttt1.inf[0].subnet_mask[3]=int.Parse(graphControl2.Shapes[r].e0sub4 != null && graphControl2.Shapes[r].e0sub4 != "" ? graphControl2.Shapes[r].e0sub4 : "0");
+                    device.inf[0].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].e0sub1 != null && graphControl2.Shapes[r].e0sub1 != "" ? graphControl2.Shapes[r].e0sub1 : "0");
+                    device.inf[0].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].e0sub2 != null && graphControl2.Shapes[r].e0sub2 != "" ? graphControl2.Shapes[r].e0sub2 : "0");
+                    device.inf[0].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].e0sub3 != null && graphControl2.Shapes[r].e0sub3 != "" ? graphControl2.Shapes[r].e0sub3 : "0");
+                    device.inf[0].subnet_mask[3]=int.Parse(graphControl2.Shapes[r].e0sub4 != null && graphControl2.Shapes[r].e0sub4 != "" ? graphControl2.Shapes[r].e0sub4 : "0");
 
-                    ttt1.inf[1].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].e1sub1 != null && graphControl2.Shapes[r].e1sub1 != "" ? graphControl2.Shapes[r].e1sub1 : "0");
-                    ttt1.inf[1].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].e1sub2 != null && graphControl2.Shapes[r].e1sub2 != "" ? graphControl2.Shapes[r].e1sub2 : "0");
-                    ttt1.inf[1].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].e1sub3 != null && graphControl2.Shapes[r].e1sub3 != "" ? graphControl2.Shapes[r].e1sub3 : "0");
-                    ttt1.inf[1].subnet_mask[3]=int.Parse(graphControl2.Shapes[r].e1sub4 != null && graphControl2.Shapes[r].e1sub4 != "" ? graphControl2.Shapes[r].e1sub4 : "0");
+                    device.inf[1].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].e1sub1 != null && graphControl2.Shapes[r].e1sub1 != "" ? graphControl2.Shapes[r].e1sub1 : "0");
+                    device.inf[1].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].e1sub2 != null && graphControl2.Shapes[r].e1sub2 != "" ? graphControl2.Shapes[r].e1sub2 : "0");
+                    device.inf[1].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].e1sub3 != null && graphControl2.Shapes[r].e1sub3 != "" ? graphControl2.Shapes[r].e1sub3 : "0");
+                    device.inf[1].subnet_mask[3]=int.Parse(graphControl2.Shapes[r].e1sub4 != null && graphControl2.Shapes[r].e1sub4 != "" ? graphControl2.Shapes[r].e1sub4 : "0");
 
 
-                    ttt1.inf[2].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].s0sub1 != null && graphControl2.Shapes[r].s0sub1 != "" ? graphControl2.Shapes[r].s0sub1 : "0");
-                    ttt1.inf[2].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].s0sub2 != null && graphControl2.Shapes[r].s0sub2 != "" ? graphControl2.Shapes[r].s0sub2 : "0");
-                    ttt1.inf[2].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].s0sub3 != null && graphControl2.Shapes[r].s0sub3 != "" ? graphControl2.Shapes[r].s0sub3 : "0");
-                    ttt1.inf[2].subnet_mask[3]=int.Parse(graphControl2.Shapes[r].s0sub4 != null && graphControl2.Shapes[r].s0sub4 != "" ? graphControl2.Shapes[r].s0sub4 : "0");
+                    device.inf[2].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].s0sub1 != null && graphControl2.Shapes[r].s0sub1 != "" ? graphControl2.Shapes[r].s0sub1 : "0");
+                    device.inf[2].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].s0sub2 != null && graphControl2.Shapes[r].s0sub2 != "" ? graphControl2.Shapes[r].s0sub2 : "0");
+                    device.inf[2].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].s0sub3 != null && graphControl2.Shapes[r].s0sub3 != "" ? graphControl2.Shapes[r].s0sub3 : "0");
+                    device.inf[2].subnet_mask[3]=int.Parse(graphControl2.Shapes[r].s0sub4 != null && graphControl2.Shapes[r].s0sub4 != "" ? graphControl2.Shapes[r].s0sub4 : "0");
 
-                    ttt1.inf[3].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].s1sub1 != null && graphControl2.Shapes[r].s1sub1 != "" ? graphControl2.Shapes[r].s1sub1 : "0");
-                    ttt1.inf[3].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].s1sub2 != null && graphControl2.Shapes[r].s1sub2 != "" ? graphControl2.Shapes[r].s1sub2 : "0");
-                    ttt1.inf[3].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].s1sub3 != null && graphControl2.Shapes[r].s1sub3 != "" ? graphControl2.Shapes[r].s1sub3 : "0");
-                    ttt1.inf[3].subnet_mask[3] = int.Parse(graphControl2.Shapes[r].s1sub4 != null && graphControl2.Shapes[r].s1sub4 != "" ? graphControl2.Shapes[r].s1sub4 : "0");
+                    device.inf[3].subnet_mask[0]=int.Parse(graphControl2.Shapes[r].s1sub1 != null && graphControl2.Shapes[r].s1sub1 != "" ? graphControl2.Shapes[r].s1sub1 : "0");
+                    device.inf[3].subnet_mask[1]=int.Parse(graphControl2.Shapes[r].s1sub2 != null && graphControl2.Shapes[r].s1sub2 != "" ? graphControl2.Shapes[r].s1sub2 : "0");
+                    device.inf[3].subnet_mask[2]=int.Parse(graphControl2.Shapes[r].s1sub3 != null && graphControl2.Shapes[r].s1sub3 != "" ? graphControl2.Shapes[r].s1sub3 : "0");
+                    device.inf[3].subnet_mask[3] = int.Parse(graphControl2.Shapes[r].s1sub4 != null && graphControl2.Shapes[r].s1sub4 != "" ? graphControl2.Shapes[r].s1sub4 : "0");
 
-                    ttt1.router_table = new Ping.router_item[100];
-                    ttt1.len_router_item = graphControl2.Shapes[r].statnum;
+                    device.router_table = new Ping.router_item[100];
+                    device.len_router_item = graphControl2.Shapes[r].statnum;
                     for (int j = 1; j <= graphControl2.Shapes[r].statnum; j++)
                     {
-                        ttt1.router_table[j - 1] = new Ping.router_item();
-                        ttt1.router_table[j - 1].target_net = new int[4];
-                        ttt1.router_table[j - 1].target_net[0] = int.Parse(graphControl2.Shapes[r].statitems[j].net1 != null && graphControl2.Shapes[r].statitems[j].net1 != "" ? graphControl2.Shapes[r].statitems[j].net1 : "0");
-                        ttt1.router_table[j - 1].target_net[1] = int.Parse(graphControl2.Shapes[r].statitems[j].net2 != null && graphControl2.Shapes[r].statitems[j].net2 != "" ? graphControl2.Shapes[r].statitems[j].net2 : "0");
-                        ttt1.router_table[j - 1].target_net[2] = int.Parse(graphControl2.Shapes[r].statitems[j].net3 != null && graphControl2.Shapes[r].statitems[j].net3 != "" ? graphControl2.Shapes[r].statitems[j].net3 : "0");
-                        ttt1.router_table[j - 1].target_net[3] = int.Parse(graphControl2.Shapes[r].statitems[j].net4 != null && graphControl2.Shapes[r].statitems[j].net4 != "" ? graphControl2.Shapes[r].statitems[j].net4 : "0");
+                        device.router_table[j - 1] = new Ping.router_item();
+                        device.router_table[j - 1].target_net = new int[4];
+                        device.router_table[j - 1].target_net[0] = int.Parse(graphControl2.Shapes[r].statitems[j].net1 != null && graphControl2.Shapes[r].statitems[j].net1 != "" ? graphControl2.Shapes[r].statitems[j].net1 : "0");
+                        device.router_table[j - 1].target_net[1] = int.Parse(graphControl2.Shapes[r].statitems[j].net2 != null && graphControl2.Shapes[r].statitems[j].net2 != "" ? graphControl2.Shapes[r].statitems[j].net2 : "0");
+                        device.router_table[j - 1].target_net[2] = int.Parse(graphControl2.Shapes[r].statitems[j].net3 != null && graphControl2.Shapes[r].statitems[j].net3 != "" ? graphControl2.Shapes[r].statitems[j].net3 : "0");
+                        device.router_table[j - 1].target_net[3] = int.Parse(graphControl2.Shapes[r].statitems[j].net4 != null && graphControl2.Shapes[r].statitems[j].net4 != "" ? graphControl2.Shapes[r].statitems[j].net4 : "0");
 
-                        ttt1.router_table[j - 1].subnet_mask = new int[4];
-                        ttt1.router_table[j - 1].subnet_mask[0] = int.Parse(graphControl2.Shapes[r].statitems[j].sub1 != null && graphControl2.Shapes[r].statitems[j].sub1 != "" ? graphControl2.Shapes[r].statitems[j].sub1 : "0");
-                        ttt1.router_table[j - 1].subnet_mask[1] = int.Parse(graphControl2.Shapes[r].statitems[j].sub2 != null && graphControl2.Shapes[r].statitems[j].sub2 != "" ? graphControl2.Shapes[r].statitems[j].sub2 : "0");
-                        ttt1.router_table[j - 1].subnet_mask[2] = int.Parse(graphControl2.Shapes[r].statitems[j].sub3 != null && graphControl2.Shapes[r].statitems[j].sub3 != "" ? graphControl2.Shapes[r].statitems[j].sub3 : "0");
-                        ttt1.router_table[j - 1].subnet_mask[3] = int.Parse(graphControl2.Shapes[r].statitems[j].sub4 != null && graphControl2.Shapes[r].statitems[j].sub4 != "" ? graphControl2.Shapes[r].statitems[j].sub4 : "0");
+                        device.router_table[j - 1].subnet_mask = new int[4];
+                        device.router_table[j - 1].subnet_mask[0] = int.Parse(graphControl2.Shapes[r].statitems[j].sub1 != null && graphControl2.Shapes[r].statitems[j].sub1 != "" ? graphControl2.Shapes[r].statitems[j].sub1 : "0");
+                        device.router_table[j - 1].subnet_mask[1] = int.Parse(graphControl2.Shapes[r].statitems[j].sub2 != null && graphControl2.Shapes[r].statitems[j].sub2 != "" ? graphControl2.Shapes[r].statitems[j].sub2 : "0");
+                        device.router_table[j - 1].subnet_mask[2] = int.Parse(graphControl2.Shapes[r].statitems[j].sub3 != null && graphControl2.Shapes[r].statitems[j].sub3 != "" ? graphControl2.Shapes[r].statitems[j].sub3 : "0");
+                        device.router_table[j - 1].subnet_mask[3] = int.Parse(graphControl2.Shapes[r].statitems[j].sub4 != null && graphControl2.Shapes[r].statitems[j].sub4 != "" ? graphControl2.Shapes[r].statitems[j].sub4 : "0");
 
-                        ttt1.router_table[j - 1].next_router = new int[4];
-                        ttt1.router_table[j - 1].next_router[0] = int.Parse(graphControl2.Shapes[r].statitems[j].next1 != null && graphControl2.Shapes[r].statitems[j].next1 != "" ? graphControl2.Shapes[r].statitems[j].next1 : "0");
-                        ttt1.router_table[j - 1].next_router[1] = int.Parse(graphControl2.Shapes[r].statitems[j].next2 != null && graphControl2.Shapes[r].statitems[j].next2 != "" ? graphControl2.Shapes[r].statitems[j].next2 : "0");
-                        ttt1.router_table[j - 1].next_router[2] = int.Parse(graphControl2.Shapes[r].statitems[j].next3 != null && graphControl2.Shapes[r].statitems[j].next3 != "" ? graphControl2.Shapes[r].statitems[j].next3 : "0");
-                        ttt1.router_table[j - 1].next_router[3] = int.Parse(graphControl2.Shapes[r].statitems[j].next4 != null && graphControl2.Shapes[r].statitems[j].next4 != "" ? graphControl2.Shapes[r].statitems[j].next4 : "0");
+                        device.router_table[j - 1].next_router = new int[4];
+                        device.router_table[j - 1].next_router[0] = int.Parse(graphControl2.Shapes[r].statitems[j].next1 != null && graphControl2.Shapes[r].statitems[j].next1 != "" ? graphControl2.Shapes[r].statitems[j].next1 : "0");
+                        device.router_table[j - 1].next_router[1] = int.Parse(graphControl2.Shapes[r].statitems[j].next2 != null && graphControl2.Shapes[r].statitems[j].next2 != "" ? graphControl2.Shapes[r].statitems[j].next2 : "0");
+                        device.router_table[j - 1].next_router[2] = int.Parse(graphControl2.Shapes[r].statitems[j].next3 != null && graphControl2.Shapes[r].statitems[j].next3 != "" ? graphControl2.Shapes[r].statitems[j].next3 : "0");
+                        device.router_table[j - 1].next_router[3] = int.Parse(graphControl2.Shapes[r].statitems[j].next4 != null && graphControl2.Shapes[r].statitems[j].next4 != "" ? graphControl2.Shapes[r].statitems[j].next4 : "0");
 
-                        ttt1.router_table[j - 1].transport = graphControl2.Shapes[r].statitems[j].door;
+                        device.router_table[j - 1].transport = graphControl2.Shapes[r].statitems[j].door;
                     }
 
                     net.net_structt[net.net_len] = new Ping.item();
-                    net.net_structt[net.net_len].d = ttt1;
+                    net.net_structt[net.net_len].d = device;
 
 
                     if (graphControl2.Shapes[r].GetAttachNamee0() != null && !graphControl2.Shapes[r].GetAttachNamee0().Equals(""))
                     {
-                        Ping.edgee wwe = new Ping.edgee();
-                        wwe.p1 = 0;
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 0;
                         
-                        net.net_structt[net.net_len].adj = wwe;
-                        rr = wwe;
+                        net.net_structt[net.net_len].adj = ee;
+                        adj = ee;
                         
                     }
                     if (graphControl2.Shapes[r].GetAttachNamee1() != null && !graphControl2.Shapes[r].GetAttachNamee1().Equals(""))
                     {
-                        Ping.edgee wwe1 = new Ping.edgee();
-                        wwe1.p1 = 1;
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 1;
 
-                        if (rr == null)
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe1;
-                            rr = wwe1;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe1;
-                            rr = wwe1;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNames0() != null && !graphControl2.Shapes[r].GetAttachNames0().Equals(""))
                     {
-                        Ping.edgee wwe2 = new Ping.edgee();
-                        wwe2.p1 = 2;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 2;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe2;
-                            rr = wwe2;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe2;
-                            rr = wwe2;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
                     if (graphControl2.Shapes[r].GetAttachNames1() != null && !graphControl2.Shapes[r].GetAttachNames1().Equals(""))
                     {
-                        Ping.edgee wwe3 = new Ping.edgee();
-                        wwe3.p1 = 3;
-                        if (rr == null)
+                        Ping.edgee ee = new Ping.edgee();
+                        ee.p1 = 3;
+                        if (adj == null)
                         {
-                            net.net_structt[net.net_len].adj = wwe3;
-                            rr = wwe3;
+                            net.net_structt[net.net_len].adj = ee;
+                            adj = ee;
                         }
                         else
                         {
-                            rr.next = wwe3;
-                            rr = wwe3;
+                            adj.next = ee;
+                            adj = ee;
                         }
                     }
 
@@ -771,14 +771,14 @@ namespace Network_Experiment_Simulator_1
                         #region router.e0
                         if (!graphControl2.Shapes[k].GetAttachNamee0().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee0();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee0();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee0()); return; }
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee0();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee0();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -788,7 +788,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 3)
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
                             net.net_structt[k].adj.dest = tpos2; net.net_structt[k].adj.p2 = tport2;
                             pos = net.net_structt[k].adj;
@@ -797,14 +797,14 @@ namespace Network_Experiment_Simulator_1
                         #region router.e1
                         if (!graphControl2.Shapes[k].GetAttachNamee1().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee1();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee1();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee1()); return; }
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee1();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee1();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -814,7 +814,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 3)
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
                             if (pos == null)
                             {
@@ -832,14 +832,14 @@ namespace Network_Experiment_Simulator_1
                         #region router.s0
                         if (!graphControl2.Shapes[k].GetAttachNames0().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNames0();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNames0();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNames0()); return; }
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNames0();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNames0();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -849,7 +849,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
                             if (pos == null)
                             {
@@ -866,14 +866,14 @@ namespace Network_Experiment_Simulator_1
                         #region router.s1
                         if (!graphControl2.Shapes[k].GetAttachNames1().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNames1();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNames1();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNames1()); return; }
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNames1();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNames1();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -883,7 +883,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 3)
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
                             if (pos == null)
                             {
@@ -907,10 +907,10 @@ namespace Network_Experiment_Simulator_1
                         #region switch.01
                         if (!graphControl2.Shapes[k].GetAttachNamee01().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee01();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee01();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee01()); return; }
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee01();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee01();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -918,7 +918,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -928,7 +928,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
 
                             if (pos == null)
@@ -947,10 +947,10 @@ namespace Network_Experiment_Simulator_1
                         #region switch.02
                         if (!graphControl2.Shapes[k].GetAttachNamee02().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee02();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee02();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee02()); return; }
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee02();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee02();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -958,7 +958,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -968,7 +968,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
 
                             if (pos == null)
@@ -987,11 +987,11 @@ namespace Network_Experiment_Simulator_1
                         #region switch.03
                         if (!graphControl2.Shapes[k].GetAttachNamee03().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee03();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee03();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee03()); return; }
 
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee03();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee03();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -999,7 +999,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -1009,7 +1009,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
 
                             if (pos == null)
@@ -1028,11 +1028,11 @@ namespace Network_Experiment_Simulator_1
                         #region switch.04
                         if (!graphControl2.Shapes[k].GetAttachNamee04().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee04();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee04();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee04()); return; }
 
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee04();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee04();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -1040,7 +1040,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -1050,7 +1050,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
 
                             if (pos == null)
@@ -1069,11 +1069,11 @@ namespace Network_Experiment_Simulator_1
                         #region switch.05
                         if (!graphControl2.Shapes[k].GetAttachNamee05().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee05();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee05();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee05()); return; }
 
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee05();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee05();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -1081,7 +1081,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -1091,7 +1091,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
 
                             if (pos == null)
@@ -1110,11 +1110,11 @@ namespace Network_Experiment_Simulator_1
                         #region switch.06
                         if (!graphControl2.Shapes[k].GetAttachNamee06().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee06();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee06();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee06()); return; }
 
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee06();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee06();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -1122,7 +1122,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -1132,7 +1132,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
 
                             if (pos == null)
@@ -1151,11 +1151,11 @@ namespace Network_Experiment_Simulator_1
                         #region switch.07
                         if (!graphControl2.Shapes[k].GetAttachNamee07().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee07();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee07();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee07()); return; }
 
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee07();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee07();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -1163,7 +1163,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -1173,7 +1173,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
                             
                             if (pos == null)
@@ -1192,11 +1192,11 @@ namespace Network_Experiment_Simulator_1
                         #region switch.08
                         if (!graphControl2.Shapes[k].GetAttachNamee08().Equals(""))
                         {
-                            string tt2 = graphControl2.Shapes[k].GetAttachNamee08();
-                            int tpos2 = findPosByName(tt2);
+                            string dest_name = graphControl2.Shapes[k].GetAttachNamee08();
+                            int tpos2 = findPosByName(dest_name);
                             if (tpos2 < 0) { System.Windows.Forms.MessageBox.Show("未找到设备" + graphControl2.Shapes[k].GetAttachNamee08()); return; }
 
-                            string tt = graphControl2.Shapes[k].GetAttachConnectorNamee08();
+                            string con_name = graphControl2.Shapes[k].GetAttachConnectorNamee08();
                             int tport2 = -1;
                             if (net.net_structt[tpos2].d.device_ty == 1)
                             {
@@ -1204,7 +1204,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if (net.net_structt[tpos2].d.device_ty == 2)
                             {
-                                switch (tt)
+                                switch (con_name)
                                 {
                                     case "E0": tport2 = 0; break;
                                     case "E1": tport2 = 1; break;
@@ -1214,7 +1214,7 @@ namespace Network_Experiment_Simulator_1
                             }
                             else if ((net.net_structt[tpos2].d.device_ty == 3))
                             {
-                                tport2 = int.Parse(tt.Substring(3)) - 1;
+                                tport2 = int.Parse(con_name.Substring(3)) - 1;
                             }
                             
                             if (pos == null)
@@ -1270,27 +1270,24 @@ namespace Network_Experiment_Simulator_1
             { System.Windows.Forms.MessageBox.Show("请输入目的设备名"); return; }
             if (tbx_des_port.Text.Trim().Equals(""))
             { System.Windows.Forms.MessageBox.Show("请输入目的设备的端口号"); return; }
-            string stname = tbx_source.Text.Trim().ToLower();
-            string deveice = tbx_des.Text.Trim().ToLower();
-            int tposs = findPosByName(stname);
-            int tposd = findPosByName(deveice);
-            if (tposs < 0)
+            string name_start = tbx_source.Text.Trim().ToLower();
+            string name_des = tbx_des.Text.Trim().ToLower();
+            int start_pos = findPosByName(name_start);
+            int des_pos = findPosByName(name_des);
+            if (start_pos < 0)
             { System.Windows.Forms.MessageBox.Show("未找到设备" + tbx_source.Text.Trim()); return; }
-            int port1, port2;
-            if (!int.TryParse(tbx_source_port.Text.Trim(), out port1) || !int.TryParse(tbx_des_port.Text.Trim(), out port2)
-                || port1 < 0 || port1 > 3 || port2 < 0 || port2 > 3)
+            int start_port, des_port;
+            if (!int.TryParse(tbx_source_port.Text.Trim(), out start_port) || !int.TryParse(tbx_des_port.Text.Trim(), out des_port)
+                || start_port < 0 || start_port > 3 || des_port < 0 || des_port > 3)
             { System.Windows.Forms.MessageBox.Show("端口号只能是0,1,2,3"); return; }
-            bool l_flag = false;
-            l_flag=net.path(tposs,port1,tposd,port2);
-
-            if (l_flag == true) { result.Text = "能够通信"; }
+            if (net.path(start_pos, start_port, des_pos, des_port)) { result.Text = "能够通信"; }
             else { result.Text = "不能够通信"; }
         }
 
         private void rbt_Source_Pc_CheckedChanged(object sender, EventArgs e)
         {
-            RadioButton rb = (RadioButton)sender;
-            if (rb.Checked == true)
+            RadioButton rbt = (RadioButton)sender;
+            if (rbt.Checked == true)
             {
                 this.source_type = 1;
                 this.tbx_source_port.Text = "0";
@@ -1301,8 +1298,8 @@ namespace Network_Experiment_Simulator_1
 
         private void rbt_Source_Router_CheckedChanged(object sender, EventArgs e)
         {
-            RadioButton rb = (RadioButton)sender;
-            if (rb.Checked == true)
+            RadioButton rbt = (RadioButton)sender;
+            if (rbt.Checked == true)
             {
                 this.source_type = 2;
                 this.tbx_source_port.Text = "";
@@ -1313,8 +1310,8 @@ namespace Network_Experiment_Simulator_1
 
         private void rbt_des_Pc_CheckedChanged(object sender, EventArgs e)
         {
-            RadioButton rb = (RadioButton)sender;
-            if (rb.Checked == true)
+            RadioButton rbt = (RadioButton)sender;
+            if (rbt.Checked == true)
             {
                 this.des_type = 1;
                 this.tbx_des_port.Text = "0";
@@ -1325,8 +1322,8 @@ namespace Network_Experiment_Simulator_1
 
         private void rbt_des_Router_CheckedChanged(object sender, EventArgs e)
         {
-            RadioButton rb = (RadioButton)sender;
-            if (rb.Checked == true)
+            RadioButton rbt = (RadioButton)sender;
+            if (rbt.Checked == true)
             {
                 this.des_type = 2;
                 this.tbx_des_port.Text = "";

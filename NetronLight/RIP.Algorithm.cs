@@ -98,16 +98,15 @@ namespace NetronLight
                                         sub3A = g.Shapes[neigh].s1sub3; sub4A = g.Shapes[neigh].s1sub4;
                                         break;
                                 }
-                                // roueAA is true when is_net_equal accepts this port's address and
+                                // sameNet is true when is_net_equal accepts this port's address and
                                 // mask and the far interface's address and mask as one network.
-                                bool roueAA = false;
-                                roueAA = is_net_equal(g.Shapes[j].e0ip1, g.Shapes[j].e0ip2, g.Shapes[j].e0ip3, g.Shapes[j].e0ip4,
+                                bool sameNet = is_net_equal(g.Shapes[j].e0ip1, g.Shapes[j].e0ip2, g.Shapes[j].e0ip3, g.Shapes[j].e0ip4,
                                     g.Shapes[j].e0sub1, g.Shapes[j].e0sub2, g.Shapes[j].e0sub3, g.Shapes[j].e0sub4, 
                                     Address1A, Address2A, Address3A, Address4A, sub1A, sub2A, sub3A, sub4A);
                                 // The two ends of the link disagree on the network, so nothing is
                                 // merged over E0. Instead, the routes this router learned on E0
                                 // are dropped.
-                                if (roueAA == false)
+                                if (sameNet == false)
                                 {
                                    // delete_ItemByInf is given this router and the port name E0,
                                    // and its result is added to chg.
@@ -345,7 +344,7 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                 = g.Shapes[neigh].vlans[vlanId2].sub4;
                                             // The hop is one more than the switch's entry,
-                                            // whatever e0trunkA the switch itself uses.
+                                            // whatever isSwitchRouter value the switch itself uses.
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                 = g.Shapes[neigh].statitems[counter].hop + 1;
                                             // The door records E0 as the port this route came in
@@ -470,17 +469,16 @@ namespace NetronLight
                                         sub3A = g.Shapes[neigh].s1sub3; sub4A = g.Shapes[neigh].s1sub4;
                                         break;
                                 }
-                                // roueAA compares this router's E1 network with that of the far
+                                // sameNet compares this router's E1 network with that of the far
                                 // interface.
-                                bool roueAA = false;
                                 // The arguments are this router's E1 address and mask first, then
                                 // the far interface's.
-                                roueAA = is_net_equal(g.Shapes[j].e1ip1, g.Shapes[j].e1ip2, g.Shapes[j].e1ip3, g.Shapes[j].e1ip4,
+                                bool sameNet = is_net_equal(g.Shapes[j].e1ip1, g.Shapes[j].e1ip2, g.Shapes[j].e1ip3, g.Shapes[j].e1ip4,
                                      g.Shapes[j].e1sub1, g.Shapes[j].e1sub2, g.Shapes[j].e1sub3, g.Shapes[j].e1sub4,
                                      Address1A, Address2A, Address3A, Address4A, sub1A, sub2A, sub3A, sub4A);
                                 // E1 and the far interface are not accepted as one network, so
                                 // nothing is merged over E1.
-                                if (roueAA == false)
+                                if (sameNet == false)
                                 {
                                    // delete_ItemByInf is given this router and "E1", and its
                                    // result is added to chg.
@@ -798,15 +796,14 @@ namespace NetronLight
                                         sub3A = g.Shapes[neigh].s1sub3; sub4A = g.Shapes[neigh].s1sub4;
                                         break;
                                 }
-                                // roueAA compares the S0 network with the far interface's network.
-                                bool roueAA = false;
+                                // sameNet compares the S0 network with the far interface's network.
                                 // The arguments are this router's S0 address and mask first, then
                                 // the far end's.
-                                roueAA = is_net_equal(g.Shapes[j].s0ip1, g.Shapes[j].s0ip2, g.Shapes[j].s0ip3, g.Shapes[j].s0ip4,
+                                bool sameNet = is_net_equal(g.Shapes[j].s0ip1, g.Shapes[j].s0ip2, g.Shapes[j].s0ip3, g.Shapes[j].s0ip4,
                                      g.Shapes[j].s0sub1, g.Shapes[j].s0sub2, g.Shapes[j].s0sub3, g.Shapes[j].s0sub4,
                                      Address1A, Address2A, Address3A, Address4A, sub1A, sub2A, sub3A, sub4A);
                                 // A network mismatch on S0 means nothing is merged over it.
-                                if (roueAA == false)
+                                if (sameNet == false)
                                 {
                                    // delete_ItemByInf is given "S0", and its result is added to
                                    // chg.
@@ -1117,15 +1114,14 @@ namespace NetronLight
                                         sub3A = g.Shapes[neigh].s1sub3; sub4A = g.Shapes[neigh].s1sub4;
                                         break;
                                 }
-                                // roueAA compares the S1 network with the far interface's network.
-                                bool roueAA = false;
+                                // sameNet compares the S1 network with the far interface's network.
                                 // The arguments are this router's S1 address and mask first, then
                                 // the far end's.
-                                roueAA = is_net_equal(g.Shapes[j].s1ip1, g.Shapes[j].s1ip2, g.Shapes[j].s1ip3, g.Shapes[j].s1ip4,
+                                bool sameNet = is_net_equal(g.Shapes[j].s1ip1, g.Shapes[j].s1ip2, g.Shapes[j].s1ip3, g.Shapes[j].s1ip4,
                                      g.Shapes[j].s1sub1, g.Shapes[j].s1sub2, g.Shapes[j].s1sub3, g.Shapes[j].s1sub4,
                                      Address1A, Address2A, Address3A, Address4A, sub1A, sub2A, sub3A, sub4A);
                                 // A network mismatch on S1 means nothing is merged over it.
-                                if (roueAA == false)
+                                if (sameNet == false)
                                 {
                                    // delete_ItemByInf is given "S1", and its result is added to
                                    // chg.
@@ -1385,14 +1381,14 @@ namespace NetronLight
 
                         break; ///end of ROU CASE
                     // A switch handles its ports E0/1 to E0/8 in order. Each port has its own
-                    // block with the same steps, and every block uses the one e0trunkA value read
+                    // block with the same steps, and every block uses the one isSwitchRouter value read
                     // for this switch.
                     case ShapeBase.what.EXCH:
-                        // e0trunkA is read once per switch from is_Switch_Router and applies to
+                        // isSwitchRouter is read once per switch from is_Switch_Router and applies to
                         // all eight ports below. When true, a learned route costs one more hop;
                         // when false, the neighbour's hop is stored unchanged. Example: neighbour
                         // hop 2 gives 3 when true and 2 when false.
-                        bool e0trunkA = false; e0trunkA = is_Switch_Router(g, j);
+                        bool isSwitchRouter = is_Switch_Router(g, j);
                         // E0/1 is skipped when no shape is attached to it.
                         if (g.Shapes[j].GetAttachNamee01() != null && g.Shapes[j].GetAttachNamee01() != "")  //E0/1
                         {
@@ -1494,11 +1490,11 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                            // With e0trunkA false, a hop 1 route from the
+                                            // With isSwitchRouter false, a hop 1 route from the
                                             // neighbour is stored here at hop 1. From then on, the
                                             // hop 1 guards below leave it alone like any other hop
                                             // 1 entry.
-                                            if (e0trunkA)
+                                            if (isSwitchRouter)
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                    = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
@@ -1518,7 +1514,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net2, g.Shapes[neigh].statitems[counter].net3,
                                             g.Shapes[neigh].statitems[counter].net4);
 
-                                        // Same-port route above hop 1: ttt replaces the stored
+                                        // Same-port route above hop 1: newHop replaces the stored
                                         // hop, better or worse.
                                         if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -1533,40 +1529,40 @@ namespace NetronLight
                                             g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                             g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                             g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                            // ttt is the hop this switch would hold through this
+                                            // newHop is the hop this switch would hold through this
                                             // neighbour: the neighbour's hop plus one when
-                                            // e0trunkA is true, and the same hop when it is false.
-                                            int ttt = 0;
-                                            // This is the same e0trunkA rule as for new entries,
+                                            // isSwitchRouter is true, and the same hop when it is false.
+                                            int newHop = 0;
+                                            // This is the same isSwitchRouter rule as for new entries,
                                             // so both branches agree on the hop cost.
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
                                             // Only a changed hop counts as a change.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                             {
                                                 chg = true;
                                             }
                                             // The hop and door are stored whether or not they
                                             // changed.
-                                            g.Shapes[j].statitems[pos].hop = ttt;
+                                            g.Shapes[j].statitems[pos].hop = newHop;
                                             g.Shapes[j].statitems[pos].door = thisPortA;
                                         }
                                         else
                                         {
-                                            // ttt is computed again here with the same rule.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            // newHop is computed again here with the same rule.
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                             // Another port or hop 1: the route is replaced only
-                                            // when ttt is strictly lower. Example: with e0trunkA
+                                            // when newHop is strictly lower. Example: with isSwitchRouter
                                             // false and a stored hop of 3, a neighbour at 2 wins.
-                                            if (g.Shapes[j].statitems[pos].hop > ttt)
+                                            if (g.Shapes[j].statitems[pos].hop > newHop)
                                             {
                                                 // The route moves to this router interface as its
                                                 // next hop.
@@ -1578,8 +1574,8 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                // The new hop is ttt, below the old value.
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                // The new hop is newHop, below the old value.
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 // The door becomes E0/1.
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                                 chg = true;
@@ -1598,17 +1594,16 @@ namespace NetronLight
                                 // DestA is the far switch's port on this link.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee01();
                                 // Both trunk results are read before deciding.
-                                bool firsttrunAA = false; bool secoditrunAA = false;
-                                // firsttrunAA tells whether E0/1 on this switch is a trunk.
-                                firsttrunAA = is_trunk(g, j, thisPortA);
-                                // secoditrunAA tells whether the far switch's port is a trunk.
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                // thisPortTrunk tells whether E0/1 on this switch is a trunk.
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
+                                // neighPortTrunk tells whether the far switch's port is a trunk.
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The VLAN of the far switch's port supplies the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Routes only cross a switch-to-switch link when is_trunk holds at
                                 // both ends. Otherwise the routes learned on this port are dropped
                                 // and nothing from the far switch is merged.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given this switch and "E0/1", and its
                                     // result is added to chg.
@@ -1670,9 +1665,9 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA: plus one when true,
+                                                // The hop follows isSwitchRouter: plus one when true,
                                                 // unchanged when false.
-                                                if (e0trunkA)
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -1693,7 +1688,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net4);
 
 
-                                            // Same-port route above hop 1: ttt is taken whatever
+                                            // Same-port route above hop 1: newHop is taken whatever
                                             // its value.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -1707,33 +1702,33 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule to the far switch's
+                                                // newHop applies the isSwitchRouter rule to the far switch's
                                                 // hop.
-                                                int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
                                             // Only a changed hop counts as a change.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
                                                 // The hop and door are stored either way.
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
-                                            {    int ttt = 0;
-                                            // ttt is computed with the same e0trunkA rule.
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            {    int newHop = 0;
+                                            // newHop is computed with the same isSwitchRouter rule.
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
-                                                // The route is replaced only when ttt is strictly
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
+                                                // The route is replaced only when newHop is strictly
                                                 // lower than the stored hop.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     // The route now goes through the far switch's VLAN.
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
@@ -1744,8 +1739,8 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    // The new hop is ttt, and the door becomes E0/1.
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    // The new hop is newHop, and the door becomes E0/1.
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -1857,8 +1852,8 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -1879,7 +1874,7 @@ namespace NetronLight
 
 
                                             // Same-port route above hop 1: follow the router's
-                                            // value through ttt.
+                                            // value through newHop.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
                                             {
@@ -1891,35 +1886,35 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                // ttt is the router's hop, plus one only when
-                                                // e0trunkA is true.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop is the router's hop, plus one only when
+                                                // isSwitchRouter is true.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
                                                 // Only a changed hop sets chg.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
-                                                // The same ttt rule applies for a route held through
+                                                // The same newHop rule applies for a route held through
                                                 // another port.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
-                                                // The route is replaced only when ttt is strictly
+                                                // The route is replaced only when newHop is strictly
                                                 // lower.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = Address1A;
                                                     g.Shapes[j].statitems[pos].next2 = Address2A;
@@ -1929,7 +1924,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                     g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                     g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -1947,15 +1942,14 @@ namespace NetronLight
                             {
                                 // DestA is the far switch's port on E0/2.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee02();
-                                bool firsttrunAA = false; bool secoditrunAA = false;
                                 // Is E0/2 on this switch a trunk?
-                                firsttrunAA = is_trunk(g, j, thisPortA);
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
                                 // Is the far switch's port a trunk?
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The far port's VLAN gives the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Unless both ends are trunks, nothing crosses this link.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given "E0/2", and its result is added
                                     // to chg.
@@ -2014,8 +2008,8 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -2034,7 +2028,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net2, g.Shapes[neigh].statitems[counter].net3,
                                             g.Shapes[neigh].statitems[counter].net4);
 
-                                            // Same-port route above hop 1: ttt is taken, better or
+                                            // Same-port route above hop 1: newHop is taken, better or
                                             // worse.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -2047,33 +2041,33 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop applies the isSwitchRouter rule.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
                                                 // Only a changed hop counts as a change.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
                                                 // The same rule applies for a route from another
                                                 // port.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
                                                 // The route is replaced only on a strictly lower
-                                                // ttt.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                // newHop.
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
                                                     g.Shapes[j].statitems[pos].next2 = g.Shapes[neigh].vlans[vlanId2].net2;
@@ -2083,7 +2077,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -2191,8 +2185,8 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                            // The hop follows e0trunkA.
-                                            if (e0trunkA)
+                                            // The hop follows isSwitchRouter.
+                                            if (isSwitchRouter)
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                    = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
@@ -2224,34 +2218,34 @@ namespace NetronLight
                                             g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                             g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                             g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                            // ttt is the router's hop, plus one only when e0trunkA
+                                            // newHop is the router's hop, plus one only when isSwitchRouter
                                             // is true.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else 
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
                                             // Only a changed hop sets chg.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                 
                                             {
                                                 chg = true;
                                             }
-                                            g.Shapes[j].statitems[pos].hop = ttt; 
+                                            g.Shapes[j].statitems[pos].hop = newHop; 
                                             g.Shapes[j].statitems[pos].door = thisPortA;
                                         }
                                         else
                                         {
-                                            // The same ttt rule applies for another port.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            // The same newHop rule applies for another port.
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
-                                            // The route is replaced only when ttt is strictly
+                                            // The route is replaced only when newHop is strictly
                                             // lower.
-                                            if (g.Shapes[j].statitems[pos].hop > ttt)
+                                            if (g.Shapes[j].statitems[pos].hop > newHop)
                                             {
                                                 g.Shapes[j].statitems[pos].next1 = Address1A;
                                                 g.Shapes[j].statitems[pos].next2 = Address2A;
@@ -2261,7 +2255,7 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                                 chg = true;
                                             }
@@ -2278,15 +2272,14 @@ namespace NetronLight
                             {
                                 // DestA is the far switch's port on E0/3.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee03();
-                                bool firsttrunAA = false; bool secoditrunAA = false;
                                 // Is E0/3 a trunk on this switch?
-                                firsttrunAA = is_trunk(g, j, thisPortA);
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
                                 // Is the far port a trunk?
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The far port's VLAN gives the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Both ends must be trunks for routes to cross.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given "E0/3", and its result is added
                                     // to chg.
@@ -2345,8 +2338,8 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -2366,7 +2359,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net4);
 
 
-                                            // Same-port route above hop 1: ttt is taken, better or
+                                            // Same-port route above hop 1: newHop is taken, better or
                                             // worse.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -2379,34 +2372,34 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop applies the isSwitchRouter rule.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
                                                 // Only a changed hop counts as a change.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
                                                 // The same rule applies for a route from another
                                                 // port.
-                                                int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // The route is replaced only on a strictly lower
-                                                // ttt.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                // newHop.
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
                                                     g.Shapes[j].statitems[pos].next2 = g.Shapes[neigh].vlans[vlanId2].net2;
@@ -2416,7 +2409,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -2523,8 +2516,8 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                            // The hop follows e0trunkA.
-                                            if (e0trunkA)
+                                            // The hop follows isSwitchRouter.
+                                            if (isSwitchRouter)
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                    = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
@@ -2556,35 +2549,35 @@ namespace NetronLight
                                             g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                             g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                             g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                            // ttt is the router's hop, plus one only when e0trunkA
+                                            // newHop is the router's hop, plus one only when isSwitchRouter
                                             // is true.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
                                             
                                             // Only a changed hop sets chg.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                 
                                             {
                                                 chg = true;
                                             }
-                                            g.Shapes[j].statitems[pos].hop = ttt;
+                                            g.Shapes[j].statitems[pos].hop = newHop;
                                             g.Shapes[j].statitems[pos].door = thisPortA;
                                         }
                                         else
                                         {
-                                            // The same ttt rule applies for another port.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            // The same newHop rule applies for another port.
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
-                                            // The route is replaced only when ttt is strictly
+                                            // The route is replaced only when newHop is strictly
                                             // lower.
-                                            if (g.Shapes[j].statitems[pos].hop > ttt)
+                                            if (g.Shapes[j].statitems[pos].hop > newHop)
                                             {
                                                 g.Shapes[j].statitems[pos].next1 = Address1A;
                                                 g.Shapes[j].statitems[pos].next2 = Address2A;
@@ -2594,7 +2587,7 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                                 chg = true;
                                             }
@@ -2611,15 +2604,14 @@ namespace NetronLight
                             {
                                 // DestA is the far switch's port on E0/4.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee04();
-                                bool firsttrunAA = false; bool secoditrunAA = false;
                                 // Is E0/4 a trunk on this switch?
-                                firsttrunAA = is_trunk(g, j, thisPortA);
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
                                 // Is the far port a trunk?
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The far port's VLAN gives the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Both ends must be trunks for routes to cross.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given "E0/4", and its result is added
                                     // to chg.
@@ -2678,8 +2670,8 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -2699,7 +2691,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net4);
 
 
-                                            // Same-port route above hop 1: ttt is taken, better or
+                                            // Same-port route above hop 1: newHop is taken, better or
                                             // worse.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -2712,35 +2704,35 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop applies the isSwitchRouter rule.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // Only a changed hop counts as a change.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
                                                 // The same rule applies for a route from another
                                                 // port.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // The route is replaced only on a strictly lower
-                                                // ttt.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                // newHop.
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
                                                     g.Shapes[j].statitems[pos].next2 = g.Shapes[neigh].vlans[vlanId2].net2;
@@ -2750,7 +2742,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -2857,8 +2849,8 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                            // The hop follows e0trunkA.
-                                            if (e0trunkA)
+                                            // The hop follows isSwitchRouter.
+                                            if (isSwitchRouter)
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                    = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
@@ -2890,35 +2882,35 @@ namespace NetronLight
                                             g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                             g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                             g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                            // ttt is the router's hop, plus one only when e0trunkA
+                                            // newHop is the router's hop, plus one only when isSwitchRouter
                                             // is true.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                             // Only a changed hop sets chg.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                 
                                             {
                                                 chg = true;
                                             }
-                                            g.Shapes[j].statitems[pos].hop = ttt;
+                                            g.Shapes[j].statitems[pos].hop = newHop;
                                             g.Shapes[j].statitems[pos].door = thisPortA;
                                         }
                                         else
                                         {
-                                            // The same ttt rule applies for another port.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            // The same newHop rule applies for another port.
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
-                                            // The route is replaced only when ttt is strictly
+                                            // The route is replaced only when newHop is strictly
                                             // lower.
-                                            if (g.Shapes[j].statitems[pos].hop > ttt)
+                                            if (g.Shapes[j].statitems[pos].hop > newHop)
                                             {
                                                 g.Shapes[j].statitems[pos].next1 = Address1A;
                                                 g.Shapes[j].statitems[pos].next2 = Address2A;
@@ -2928,7 +2920,7 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                                 chg = true;
                                             }
@@ -2945,15 +2937,14 @@ namespace NetronLight
                             {
                                 // DestA is the far switch's port on E0/5.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee05();
-                                bool firsttrunAA = false; bool secoditrunAA = false;
                                 // Is E0/5 a trunk on this switch?
-                                firsttrunAA = is_trunk(g, j, thisPortA);
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
                                 // Is the far port a trunk?
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The far port's VLAN gives the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Both ends must be trunks for routes to cross.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given "E0/5", and its result is added
                                     // to chg.
@@ -3012,8 +3003,8 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -3033,7 +3024,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net4);
 
 
-                                            // Same-port route above hop 1: ttt is taken, better or
+                                            // Same-port route above hop 1: newHop is taken, better or
                                             // worse.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -3046,35 +3037,35 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop applies the isSwitchRouter rule.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // Only a changed hop counts as a change.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
                                                 // The same rule applies for a route from another
                                                 // port.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // The route is replaced only on a strictly lower
-                                                // ttt.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                // newHop.
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
                                                     g.Shapes[j].statitems[pos].next2 = g.Shapes[neigh].vlans[vlanId2].net2;
@@ -3084,7 +3075,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -3191,8 +3182,8 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                            // The hop follows e0trunkA.
-                                            if (e0trunkA)
+                                            // The hop follows isSwitchRouter.
+                                            if (isSwitchRouter)
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                    = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
@@ -3224,35 +3215,35 @@ namespace NetronLight
                                             g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                             g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                             g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                            // ttt is the router's hop, plus one only when e0trunkA
+                                            // newHop is the router's hop, plus one only when isSwitchRouter
                                             // is true.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                             // Only a changed hop sets chg.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                 
                                             {
                                                 chg = true;
                                             }
-                                            g.Shapes[j].statitems[pos].hop = ttt;
+                                            g.Shapes[j].statitems[pos].hop = newHop;
                                             g.Shapes[j].statitems[pos].door = thisPortA;
                                         }
                                         else
                                         {
-                                            // The same ttt rule applies for another port.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            // The same newHop rule applies for another port.
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
-                                            // The route is replaced only when ttt is strictly
+                                            // The route is replaced only when newHop is strictly
                                             // lower.
-                                            if (g.Shapes[j].statitems[pos].hop > ttt)
+                                            if (g.Shapes[j].statitems[pos].hop > newHop)
                                             {
                                                 g.Shapes[j].statitems[pos].next1 = Address1A;
                                                 g.Shapes[j].statitems[pos].next2 = Address2A;
@@ -3262,7 +3253,7 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                                 chg = true;
                                             }
@@ -3279,15 +3270,14 @@ namespace NetronLight
                             {
                                 // DestA is the far switch's port on E0/6.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee06();
-                                bool firsttrunAA = false; bool secoditrunAA = false;
                                 // Is E0/6 a trunk on this switch?
-                                firsttrunAA = is_trunk(g, j, thisPortA);
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
                                 // Is the far port a trunk?
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The far port's VLAN gives the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Both ends must be trunks for routes to cross.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given "E0/6", and its result is added
                                     // to chg.
@@ -3346,8 +3336,8 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -3367,7 +3357,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net4);
 
 
-                                            // Same-port route above hop 1: ttt is taken, better or
+                                            // Same-port route above hop 1: newHop is taken, better or
                                             // worse.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -3380,35 +3370,35 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop applies the isSwitchRouter rule.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // Only a changed hop counts as a change.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
                                                 // The same rule applies for a route from another
                                                 // port.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // The route is replaced only on a strictly lower
-                                                // ttt.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                // newHop.
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
                                                     g.Shapes[j].statitems[pos].next2 = g.Shapes[neigh].vlans[vlanId2].net2;
@@ -3418,7 +3408,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -3525,8 +3515,8 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                            // The hop follows e0trunkA.
-                                            if (e0trunkA)
+                                            // The hop follows isSwitchRouter.
+                                            if (isSwitchRouter)
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                    = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
@@ -3558,35 +3548,35 @@ namespace NetronLight
                                             g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                             g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                             g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                            // ttt is the router's hop, plus one only when e0trunkA
+                                            // newHop is the router's hop, plus one only when isSwitchRouter
                                             // is true.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                             // Only a changed hop sets chg.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                 
                                             {
                                                 chg = true;
                                             }
-                                            g.Shapes[j].statitems[pos].hop = ttt;
+                                            g.Shapes[j].statitems[pos].hop = newHop;
                                             g.Shapes[j].statitems[pos].door = thisPortA;
                                         }
                                         else
                                         {
-                                            // The same ttt rule applies for another port.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            // The same newHop rule applies for another port.
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
-                                            // The route is replaced only when ttt is strictly
+                                            // The route is replaced only when newHop is strictly
                                             // lower.
-                                            if (g.Shapes[j].statitems[pos].hop > ttt)
+                                            if (g.Shapes[j].statitems[pos].hop > newHop)
                                             {
                                                 g.Shapes[j].statitems[pos].next1 = Address1A;
                                                 g.Shapes[j].statitems[pos].next2 = Address2A;
@@ -3596,7 +3586,7 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                                 chg = true;
                                             }
@@ -3613,15 +3603,14 @@ namespace NetronLight
                             {
                                 // DestA is the far switch's port on E0/7.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee07();
-                                bool firsttrunAA = false; bool secoditrunAA = false;
                                 // Is E0/7 a trunk on this switch?
-                                firsttrunAA = is_trunk(g, j, thisPortA);
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
                                 // Is the far port a trunk?
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The far port's VLAN gives the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Both ends must be trunks for routes to cross.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given "E0/7", and its result is added
                                     // to chg.
@@ -3680,8 +3669,8 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -3701,7 +3690,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net4);
 
 
-                                            // Same-port route above hop 1: ttt is taken, better or
+                                            // Same-port route above hop 1: newHop is taken, better or
                                             // worse.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -3714,35 +3703,35 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop applies the isSwitchRouter rule.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // Only a changed hop counts as a change.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
                                                 // The same rule applies for a route from another
                                                 // port.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // The route is replaced only on a strictly lower
-                                                // ttt.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                // newHop.
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
                                                     g.Shapes[j].statitems[pos].next2 = g.Shapes[neigh].vlans[vlanId2].net2;
@@ -3752,7 +3741,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }
@@ -3859,8 +3848,8 @@ namespace NetronLight
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub2 = sub2A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub3 = sub3A;
                                             g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4 = sub4A;
-                                            // The hop follows e0trunkA.
-                                            if (e0trunkA)
+                                            // The hop follows isSwitchRouter.
+                                            if (isSwitchRouter)
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                    = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
@@ -3892,35 +3881,35 @@ namespace NetronLight
                                             g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                             g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                             g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                            // ttt is the router's hop, plus one only when e0trunkA
+                                            // newHop is the router's hop, plus one only when isSwitchRouter
                                             // is true.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                             // Only a changed hop sets chg.
-                                            if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                            if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                 
                                             {
                                                 chg = true;
                                             }
-                                            g.Shapes[j].statitems[pos].hop = ttt;
+                                            g.Shapes[j].statitems[pos].hop = newHop;
                                             g.Shapes[j].statitems[pos].door = thisPortA;
                                         }
                                         else
                                         {
-                                            // The same ttt rule applies for another port.
-                                            int ttt = 0;
-                                            if (e0trunkA)
-                                                ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                            // The same newHop rule applies for another port.
+                                            int newHop = 0;
+                                            if (isSwitchRouter)
+                                                newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                             else
-                                                ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                newHop = g.Shapes[neigh].statitems[counter].hop;
 
-                                            // The route is replaced only when ttt is strictly
+                                            // The route is replaced only when newHop is strictly
                                             // lower.
-                                            if (g.Shapes[j].statitems[pos].hop > ttt)
+                                            if (g.Shapes[j].statitems[pos].hop > newHop)
                                             {
                                                 g.Shapes[j].statitems[pos].next1 = Address1A;
                                                 g.Shapes[j].statitems[pos].next2 = Address2A;
@@ -3930,7 +3919,7 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = sub2A;
                                                 g.Shapes[j].statitems[pos].nsub3 = sub3A;
                                                 g.Shapes[j].statitems[pos].nsub4 = sub4A;
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                                 chg = true;
                                             }
@@ -3947,15 +3936,14 @@ namespace NetronLight
                             {
                                 // DestA is the far switch's port on E0/8.
                                 DestA = g.Shapes[j].GetAttachConnectorNamee08();
-                                bool firsttrunAA = false; bool secoditrunAA = false;
                                 // Is E0/8 a trunk on this switch?
-                                firsttrunAA = is_trunk(g, j, thisPortA);
+                                bool thisPortTrunk = is_trunk(g, j, thisPortA);
                                 // Is the far port a trunk?
-                                secoditrunAA = is_trunk(g, neigh, DestA);
+                                bool neighPortTrunk = is_trunk(g, neigh, DestA);
                                 // The far port's VLAN gives the next hop.
                                 int vlanId2 = findVlanByPort(g, neigh, DestA);
                                 // Both ends must be trunks for routes to cross.
-                                if (firsttrunAA == false || secoditrunAA == false)
+                                if (thisPortTrunk == false || neighPortTrunk == false)
                                 {
                                     // delete_ItemByInf is given "E0/8", and its result is added
                                     // to chg.
@@ -4014,8 +4002,8 @@ namespace NetronLight
                                                    = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[g.Shapes[j].statnum].nsub4
                                                    = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // The hop follows e0trunkA.
-                                                if (e0trunkA)
+                                                // The hop follows isSwitchRouter.
+                                                if (isSwitchRouter)
                                                     g.Shapes[j].statitems[g.Shapes[j].statnum].hop
                                                        = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
@@ -4035,7 +4023,7 @@ namespace NetronLight
                                             g.Shapes[neigh].statitems[counter].net4);
 
 
-                                            // Same-port route above hop 1: ttt is taken, better or
+                                            // Same-port route above hop 1: newHop is taken, better or
                                             // worse.
                                             if (g.Shapes[j].statitems[pos].door.Equals(thisPortA) &&
                                                 g.Shapes[j].statitems[pos].hop != 1)
@@ -4048,35 +4036,35 @@ namespace NetronLight
                                                 g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                 g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                 g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                // ttt applies the e0trunkA rule.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                // newHop applies the isSwitchRouter rule.
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // Only a changed hop counts as a change.
-                                                if (g.Shapes[j].statitems[pos].hop !=ttt) 
+                                                if (g.Shapes[j].statitems[pos].hop !=newHop) 
                                                     
                                                 {
                                                     chg = true;
                                                 }
-                                                g.Shapes[j].statitems[pos].hop = ttt;
+                                                g.Shapes[j].statitems[pos].hop = newHop;
                                                 g.Shapes[j].statitems[pos].door = thisPortA;
                                             }
                                             else
                                             {
                                                 // The same rule applies for a route from another
                                                 // port.
-                                                int ttt = 0;
-                                                if (e0trunkA)
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop + 1;
+                                                int newHop = 0;
+                                                if (isSwitchRouter)
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop + 1;
                                                 else
-                                                    ttt = g.Shapes[neigh].statitems[counter].hop;
+                                                    newHop = g.Shapes[neigh].statitems[counter].hop;
 
                                                 // The route is replaced only on a strictly lower
-                                                // ttt.
-                                                if (g.Shapes[j].statitems[pos].hop > ttt)
+                                                // newHop.
+                                                if (g.Shapes[j].statitems[pos].hop > newHop)
                                                 {
                                                     g.Shapes[j].statitems[pos].next1 = g.Shapes[neigh].vlans[vlanId2].net1;
                                                     g.Shapes[j].statitems[pos].next2 = g.Shapes[neigh].vlans[vlanId2].net2;
@@ -4086,7 +4074,7 @@ namespace NetronLight
                                                     g.Shapes[j].statitems[pos].nsub2 = g.Shapes[neigh].vlans[vlanId2].sub2;
                                                     g.Shapes[j].statitems[pos].nsub3 = g.Shapes[neigh].vlans[vlanId2].sub3;
                                                     g.Shapes[j].statitems[pos].nsub4 = g.Shapes[neigh].vlans[vlanId2].sub4;
-                                                    g.Shapes[j].statitems[pos].hop = ttt;
+                                                    g.Shapes[j].statitems[pos].hop = newHop;
                                                     g.Shapes[j].statitems[pos].door = thisPortA;
                                                     chg = true;
                                                 }

@@ -1,7 +1,5 @@
 namespace NetronLight
 {
-	using System.Drawing;
-
 	using System;
 	using System.Drawing;
 	using System.Xml.Serialization;
@@ -285,7 +283,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e01.attachedConnectors.Count == 1 && e01.attachedConnectors[0].Con.From.AttachedTo != null && e01.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 // A cable's ends are not ordered relative to this port. When its From end is this
@@ -312,7 +310,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e02.attachedConnectors.Count == 1 && e02.attachedConnectors[0].Con.From.AttachedTo != null && e02.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e02.attachedConnectors[0].Con.From == this.e02.attachedConnectors[0])
@@ -334,7 +332,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e03.attachedConnectors.Count == 1 && e03.attachedConnectors[0].Con.From.AttachedTo != null && e03.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e03.attachedConnectors[0].Con.From == this.e03.attachedConnectors[0])
@@ -355,7 +353,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e04.attachedConnectors.Count == 1 && e04.attachedConnectors[0].Con.From.AttachedTo != null && e04.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e04.attachedConnectors[0].Con.From == this.e04.attachedConnectors[0])
@@ -376,7 +374,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e05.attachedConnectors.Count == 1 && e05.attachedConnectors[0].Con.From.AttachedTo != null && e05.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e05.attachedConnectors[0].Con.From == this.e05.attachedConnectors[0])
@@ -397,7 +395,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e06.attachedConnectors.Count == 1 && e06.attachedConnectors[0].Con.From.AttachedTo != null && e06.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e06.attachedConnectors[0].Con.From == this.e06.attachedConnectors[0])
@@ -418,7 +416,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e07.attachedConnectors.Count == 1 && e07.attachedConnectors[0].Con.From.AttachedTo != null && e07.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e07.attachedConnectors[0].Con.From == this.e07.attachedConnectors[0])
@@ -439,7 +437,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e08.attachedConnectors.Count == 1 && e08.attachedConnectors[0].Con.From.AttachedTo != null && e08.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e08.attachedConnectors[0].Con.From == this.e08.attachedConnectors[0])
@@ -465,7 +463,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e01.attachedConnectors.Count == 1 && e01.attachedConnectors[0].Con.From.AttachedTo != null && e01.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e01.attachedConnectors[0].Con.From == this.e01.attachedConnectors[0])
@@ -486,7 +484,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e02.attachedConnectors.Count == 1 && e02.attachedConnectors[0].Con.From.AttachedTo != null && e02.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e02.attachedConnectors[0].Con.From == this.e02.attachedConnectors[0])
@@ -507,7 +505,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e03.attachedConnectors.Count == 1 && e03.attachedConnectors[0].Con.From.AttachedTo != null && e03.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e03.attachedConnectors[0].Con.From == this.e03.attachedConnectors[0])
@@ -528,7 +526,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e04.attachedConnectors.Count == 1 && e04.attachedConnectors[0].Con.From.AttachedTo != null && e04.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e04.attachedConnectors[0].Con.From == this.e04.attachedConnectors[0])
@@ -549,7 +547,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e05.attachedConnectors.Count == 1 && e05.attachedConnectors[0].Con.From.AttachedTo != null && e05.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e05.attachedConnectors[0].Con.From == this.e05.attachedConnectors[0])
@@ -570,7 +568,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e06.attachedConnectors.Count == 1 && e06.attachedConnectors[0].Con.From.AttachedTo != null && e06.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e06.attachedConnectors[0].Con.From == this.e06.attachedConnectors[0])
@@ -591,7 +589,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e07.attachedConnectors.Count == 1 && e07.attachedConnectors[0].Con.From.AttachedTo != null && e07.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e07.attachedConnectors[0].Con.From == this.e07.attachedConnectors[0])
@@ -612,7 +610,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e08.attachedConnectors.Count == 1 && e08.attachedConnectors[0].Con.From.AttachedTo != null && e08.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e08.attachedConnectors[0].Con.From == this.e08.attachedConnectors[0])

@@ -1,7 +1,5 @@
 namespace NetronLight
 {
-	using System.Drawing;
-
 	using System;
 	using System.Drawing;
 	using System.Xml.Serialization;
@@ -216,7 +214,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.s0.attachedConnectors.Count == 1 && s0.attachedConnectors[0].Con.From.AttachedTo != null && s0.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 // Either end of the cable may be this port, so the end that is not this port gives
@@ -239,7 +237,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.s1.attachedConnectors.Count == 1 && s1.attachedConnectors[0].Con.From.AttachedTo != null && s1.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.s1.attachedConnectors[0].Con.From == this.s1.attachedConnectors[0])
@@ -260,7 +258,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e0.attachedConnectors.Count == 1 && e0.attachedConnectors[0].Con.From.AttachedTo != null && e0.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e0.attachedConnectors[0].Con.From == this.e0.attachedConnectors[0])
@@ -281,7 +279,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e1.attachedConnectors.Count == 1 && e1.attachedConnectors[0].Con.From.AttachedTo != null && e1.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e1.attachedConnectors[0].Con.From == this.e1.attachedConnectors[0])
@@ -302,7 +300,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.aux.attachedConnectors.Count == 1 && aux.attachedConnectors[0].Con.From.AttachedTo != null && aux.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.aux.attachedConnectors[0].Con.From == this.aux.attachedConnectors[0])
@@ -327,7 +325,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.console.attachedConnectors.Count == 1 && console.attachedConnectors[0].Con.From.AttachedTo != null && console.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.console.attachedConnectors[0].Con.From == this.console.attachedConnectors[0])
@@ -354,7 +352,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.s0.attachedConnectors.Count == 1 && s0.attachedConnectors[0].Con.From.AttachedTo != null && s0.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.s0.attachedConnectors[0].Con.From == this.s0.attachedConnectors[0])
@@ -375,7 +373,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.s1.attachedConnectors.Count == 1 && s1.attachedConnectors[0].Con.From.AttachedTo != null && s1.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.s1.attachedConnectors[0].Con.From == this.s1.attachedConnectors[0])
@@ -396,7 +394,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e0.attachedConnectors.Count == 1 && e0.attachedConnectors[0].Con.From.AttachedTo != null && e0.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e0.attachedConnectors[0].Con.From == this.e0.attachedConnectors[0])
@@ -417,7 +415,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.e1.attachedConnectors.Count == 1 && e1.attachedConnectors[0].Con.From.AttachedTo != null && e1.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.e1.attachedConnectors[0].Con.From == this.e1.attachedConnectors[0])
@@ -438,7 +436,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.aux.attachedConnectors.Count == 1 && aux.attachedConnectors[0].Con.From.AttachedTo != null && aux.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.aux.attachedConnectors[0].Con.From == this.aux.attachedConnectors[0])
@@ -459,7 +457,7 @@ using Network_Experiment_Simulator_1;
             {
                 return "";
             }
-            //if there is only a single connection, the shape thats connecteded must be identified
+            //if there is only a single connection, the shape that is connected must be identified
             else if (this.console.attachedConnectors.Count == 1 && console.attachedConnectors[0].Con.From.AttachedTo != null && console.attachedConnectors[0].Con.To.AttachedTo != null)
             {
                 if (this.console.attachedConnectors[0].Con.From == this.console.attachedConnectors[0])

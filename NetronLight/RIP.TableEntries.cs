@@ -370,7 +370,7 @@ namespace NetronLight
         /// </summary>
         public static bool adjust_neighbByOip(GraphControl g, int i, string oip1, string oip2, string oip3, string oip4, string nip1, string nip2, string nip3, string nip4, string nsub1, string nsub2, string nsub3, string nsub4)
         {
-            bool findZero = false;
+            bool changed = false;
             for (int j = 1; j <= g.Shapes[i].statnum; j++)
             {
                 // statitems[j].next1..4 must be non-null here, or Equals throws.
@@ -384,10 +384,10 @@ namespace NetronLight
                     g.Shapes[i].statitems[j].nsub2 = nsub2;
                     g.Shapes[i].statitems[j].nsub3 = nsub3;
                     g.Shapes[i].statitems[j].nsub4 = nsub4;
-                    findZero = true;
+                    changed = true;
                 }
             }
-            return findZero;
+            return changed;
         }
         /// <summary>
         /// Learned entries on interface port get the new next hop and mask. The interface name is
@@ -396,7 +396,7 @@ namespace NetronLight
         /// </summary>
         public static bool adjust_neighbByPort(GraphControl g, int i, string port, string nip1, string nip2, string nip3, string nip4, string nsub1, string nsub2, string nsub3, string nsub4)
         {
-            bool findZero = false;
+            bool changed = false;
             for (int j = 1; j <= g.Shapes[i].statnum; j++)
             {
                 if ((g.Shapes[i].statitems[j].door.Equals(port) && (g.Shapes[i].statitems[j].hop != 1)))
@@ -409,10 +409,10 @@ namespace NetronLight
                     g.Shapes[i].statitems[j].nsub2 = nsub2;
                     g.Shapes[i].statitems[j].nsub3 = nsub3;
                     g.Shapes[i].statitems[j].nsub4 = nsub4;
-                    findZero = true;
+                    changed = true;
                 }
             }
-            return findZero;
+            return changed;
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace NetronLight
         /// </summary>
         public static bool adjust_neighbByOipAndPort(GraphControl g, int i, string port, string oip1, string oip2, string oip3, string oip4, string nip1, string nip2, string nip3, string nip4, string nsub1, string nsub2, string nsub3, string nsub4)
         {
-            bool findZero = false;
+            bool changed = false;
             for (int j = 1; j <= g.Shapes[i].statnum; j++)
             {
                 if ((g.Shapes[i].statitems[j].hop != 1) && (g.Shapes[i].statitems[j].door.Equals(port)) && ((g.Shapes[i].statitems[j].next1.Equals(oip1) && g.Shapes[i].statitems[j].next2.Equals(oip2) && g.Shapes[i].statitems[j].next3.Equals(oip3) && g.Shapes[i].statitems[j].next4.Equals(oip4))))
@@ -434,10 +434,10 @@ namespace NetronLight
                     g.Shapes[i].statitems[j].nsub2 = nsub2;
                     g.Shapes[i].statitems[j].nsub3 = nsub3;
                     g.Shapes[i].statitems[j].nsub4 = nsub4;
-                    findZero = true;
+                    changed = true;
                 }
             }
-            return findZero;
+            return changed;
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace NetronLight
         /// </summary>
         public static bool delete_ItemByInf(GraphControl g, int i, string inf)
         {
-            bool findZero = false;
+            bool changed = false;
             for (int j = 1; j <= g.Shapes[i].statnum; j++)
             {
                 if (g.Shapes[i].statitems[j].door.Equals(inf) && (g.Shapes[i].statitems[j].hop != 1))
@@ -460,10 +460,10 @@ namespace NetronLight
                     // Stepping j back re-checks the entry that was just shifted into this slot.
                     // Without it, two matching entries in a row would leave the second one behind.
                     j--;
-                    findZero = true;
+                    changed = true;
                 }
             }
-            return findZero;
+            return changed;
         }
 
         /// <summary>
@@ -472,7 +472,7 @@ namespace NetronLight
         /// </summary>
         public static bool delete_Item(GraphControl g, int i, string nextip1, string nextip2, string nextip3, string nextip4)
         {
-            bool findZero = false;
+            bool changed = false;
             for (int j = 1; j <= g.Shapes[i].statnum; j++)
             {
                 if ((g.Shapes[i].statitems[j].hop != 1) && (g.Shapes[i].statitems[j].next1.Equals(nextip1)
@@ -482,10 +482,10 @@ namespace NetronLight
                         g.Shapes[i].statitems[k] = g.Shapes[i].statitems[k + 1];
                     g.Shapes[i].statnum--;
                     j--;
-                    findZero = true;
+                    changed = true;
                 }
             }
-            return findZero;
+            return changed;
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace NetronLight
         /// </summary>
         public static bool delete_item_SR(GraphControl g, int i, string ip1, string ip2, string ip3, string ip4)
         {
-            bool findZero = false;
+            bool changed = false;
             for (int j = 1; j <= g.Shapes[i].statnum; j++)
             {
                 if ((g.Shapes[i].statitems[j].hop == 1) && (g.Shapes[i].statitems[j].net1.Equals(ip1)
@@ -568,11 +568,11 @@ namespace NetronLight
                     for (int k = j; k < g.Shapes[i].statnum; k++)
                         g.Shapes[i].statitems[k] = g.Shapes[i].statitems[k + 1];
                     g.Shapes[i].statnum--;
-                    findZero = true;
+                    changed = true;
                     break;
                 }
             }
-            return findZero;
+            return changed;
         }
     }
 }

@@ -202,7 +202,7 @@ using Network_Experiment_Simulator_1;
 			// Ports are painted after the body so they stay visible on top of the bitmap.
 			for (int i = 0; i < connectors.Count; ++i)
 			{
-				((Connector)connectors[i]).Paint(g);
+				connectors[i].Paint(g);
 			}
 
 

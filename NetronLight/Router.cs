@@ -142,7 +142,7 @@ using Network_Experiment_Simulator_1;
 			// Ports are painted after the body and border so they appear on top.
 			for (int i = 0; i < connectors.Count; ++i)
 			{
-				((Connector)connectors[i]).Paint(g);
+				connectors[i].Paint(g);
 			}
 
 

@@ -210,15 +210,15 @@ namespace Ping
             // supplies its single interface, a router (type 2) supplies interface p2. Any other
             // type has no address to reach, so the path is refused.
             int des_second_index = path_dev[path_len - 1].device;
-            pcc dess_pc;
+            pcc des_pc;
             router des_router;
             int w;
             if (net_structt[des_second_index].d.device_ty == 1)
             {
-                dess_pc = (pcc)net_structt[des_second_index].d;
+                des_pc = (pcc)net_structt[des_second_index].d;
                 for (int z = 0; z < 4; z++)
                 {
-                    pkg.des_ip[z] = dess_pc.inf.ip[z];
+                    pkg.des_ip[z] = des_pc.inf.ip[z];
                 }
             }
             else if (net_structt[des_second_index].d.device_ty == 2) //if destination device is router
@@ -454,7 +454,7 @@ namespace Ping
                             // Reading path_dev[i + 1] relies on a switch never being the last
                             // device on the path, which the destination check above ensures.
                             int next = path_dev[i + 1].device;
-                            Switchh s_f = ((Switchh)net_structt[index].d);
+                            Switchh switch_dev = ((Switchh)net_structt[index].d);
                             int in_p = path_dev[i].in_port;
                             int out_p = path_dev[i].out_port;
 
@@ -464,7 +464,7 @@ namespace Ping
                             // falls back to entry 0.
                             if (pkg.pre_vlan != null)
                             {
-                                if (s_f.p[in_p].is_trunk == false)
+                                if (switch_dev.p[in_p].is_trunk == false)
                                 {
                                     return false;
                                 }
@@ -473,20 +473,20 @@ namespace Ping
                             {
                                 for (int j = 0; j < 8; j++)
                                 {
-                                    if (s_f.p[in_p].vlan.Equals(s_f.v[j].id))
+                                    if (switch_dev.p[in_p].vlan.Equals(switch_dev.v[j].id))
                                     {
                                         vlan_index = j;
                                         break;
                                     }
                                 }
-                                pkg.pre_vlan = s_f.v[vlan_index];
+                                pkg.pre_vlan = switch_dev.v[vlan_index];
 
                             }
                             // Between two switches the out port must be a trunk, and the VLAN is
                             // carried on unchanged.
                             if (net_structt[next].d.device_ty == 3)
                             {
-                                if (s_f.p[out_p].is_trunk == false)
+                                if (switch_dev.p[out_p].is_trunk == false)
                                     return false;
 
 
@@ -495,13 +495,13 @@ namespace Ping
                             {
                                 for (int j = 0; j < 8; j++)
                                 {
-                                    if (s_f.p[out_p].vlan.Equals(s_f.v[j].id))
+                                    if (switch_dev.p[out_p].vlan.Equals(switch_dev.v[j].id))
                                     {
                                         vlan_index = j;
                                         break;
                                     }
                                 }
-                                v1 = s_f.v[vlan_index];
+                                v1 = switch_dev.v[vlan_index];
 
                                 // Leaving into the same VLAN drops the tag. Leaving into a
                                 // different VLAN needs the entering VLAN to be configured
@@ -596,19 +596,19 @@ namespace Ping
             // current path; a node is unmarked when its entry is removed, so another route may
             // still pass through it.
             visited[i] = true;
-            edgee t1 = net_structt[i].adj;
+            edgee edge = net_structt[i].adj;
 
-            while (t1 != null)
+            while (edge != null)
             {
-                int n = t1.dest;
+                int n = edge.dest;
                 if (!visited[n])
                 {
                     path_dev[path_len].device = n;
-                    path_dev[path_len].in_port = t1.p2;
+                    path_dev[path_len].in_port = edge.p2;
                     // The edge's own port on the current node becomes the previous hop's exit
                     // port, so each path entry ends up holding the port it came in on and the port
                     // it leaves by.
-                    path_dev[path_len - 1].out_port = t1.p1;
+                    path_dev[path_len - 1].out_port = edge.p1;
 
                     path_len++;
                     if (n == des)
@@ -625,7 +625,7 @@ namespace Ping
                             // A rejected destination hop is taken off the path and the next edge
                             // is tried, so one failed route does not end the search.
                             path_len--;
-                            t1 = t1.next;
+                            edge = edge.next;
                             continue;
                         }
                     }
@@ -635,13 +635,13 @@ namespace Ping
                     if (path_dev[path_len - 1].device != i)
                         break;
                 }
-                t1 = t1.next;
+                edge = edge.next;
             }
 
-            // t1 is null only when every edge was tried without a break, meaning no accepted path
-            // passes through this node; its own entry is removed. After a break, t1 is not null
+            // edge is null only when every edge was tried without a break, meaning no accepted path
+            // passes through this node; its own entry is removed. After a break, edge is not null
             // and the path stays as found.
-            if (t1 == null)
+            if (edge == null)
             {
                 path_len--;
                 visited[i] = false;

@@ -1381,8 +1381,8 @@ namespace NetronLight
 
                         break; ///end of ROU CASE
                     // A switch handles its ports E0/1 to E0/8 in order. Each port has its own
-                    // block with the same steps, and every block uses the one isSwitchRouter value read
-                    // for this switch.
+                    // block with the same steps, and every block uses the one isSwitchRouter value
+                    // read for this switch.
                     case ShapeBase.what.EXCH:
                         // isSwitchRouter is read once per switch from is_Switch_Router and applies to
                         // all eight ports below. When true, a learned route costs one more hop;
